@@ -1,0 +1,132 @@
+using System;
+using System.Windows.Forms;
+using ansurCore;
+using AnsurTypeLib;
+
+namespace AnsurProSimPlugIn
+{
+    /// <summary>
+    /// Holds the plug-in settings: the config file path, an opaque settings string, and the model
+    /// and pressure indexes used by the dialog.
+    /// </summary>
+    [Serializable()]
+    internal class PlugInSetup : AnsurTypeLib.ISetup, IDisposable
+    {
+        private string _strConfigFile = string.Empty;                       // configuration file for known reference tests
+        /// <summary>
+        /// Stored and returned as given; this class never parses it.
+        /// </summary>
+        private string _strSettings = string.Empty;
+        private bool _boolDispose;
+        private Int32 iModelIndex;
+        private Int32 iPressureIndex;
+
+        void IDisposable.Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        bool AnsurTypeLib.ISetup.HasDialog
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Builds the preferences screen and hands this setup to the dialog, so changes made there
+        /// go straight into this object. Returns null if building the dialog throws.
+        /// </summary>
+        AnsurTypeLib.IDialog AnsurTypeLib.ISetup.CreateDialog()
+        {
+            try
+            {
+                AnsurTypeLib.IDialog img_ret = null;
+                Dialog dlgProSim = null;
+                string strPreScreen = "PrefScreen";
+
+                dlgProSim = new Dialog();
+                dlgProSim.CreateSetupCtl(strPreScreen);
+                img_ret = dlgProSim;
+                img_ret.Initialize(this);
+                return img_ret;
+            }
+            catch (System.Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message + Environment.NewLine + ex.Source + Environment.NewLine + ex.StackTrace);
+            }
+            return null;
+        }
+
+        string AnsurTypeLib.ISetup.get_Settings()
+        {
+            return _strSettings;
+        }
+
+        void AnsurTypeLib.ISetup.set_Settings(ref string strValue)
+        {
+            try
+            {
+                _strSettings = strValue;
+            }
+            catch (System.Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message + Environment.NewLine + ex.Source + Environment.NewLine + ex.StackTrace);
+            }
+        }
+
+
+
+        internal Int32 ModelIndex
+        {
+            get
+            {
+                return iModelIndex;
+            }
+            set
+            {
+                iModelIndex = value;
+            }
+        }
+
+        internal Int32 PressureIndex
+        {
+            get
+            {
+                return iPressureIndex;
+            }
+            set
+            {
+                iPressureIndex = value;
+            }
+        }
+
+
+
+        internal string ConfigFile
+        {
+            get
+            {
+                return _strConfigFile;
+            }
+            set
+            {
+                _strConfigFile = value;
+            }
+        }
+
+
+
+        /// <summary>
+        /// Only marks the object as disposed; it holds no unmanaged resources, and the flag is not
+        /// checked anywhere in this class.
+        /// </summary>
+        internal void Dispose(bool boolDisposing)
+        {
+            _boolDispose = true;
+        }
+
+    }//class PlugInSetup
+}
