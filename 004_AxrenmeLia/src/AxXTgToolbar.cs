@@ -20,7 +20,7 @@ namespace AxrenmeLia
         /// Stays null until AttachInterfaces succeeds, so every member below throws
         /// InvalidActiveXStateException before the control's handle exists or after a failed cast.
         /// </summary>
-        private renmeLia._XTgToolbar ocx;
+        private renmeLia.XTgToolbar___v0 ocx;
         
         /// <summary>
         /// Kept in a field so the sink object stays reachable for as long as the connection point
@@ -146,12 +146,12 @@ namespace AxrenmeLia
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_Button", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            renmeLia.CTgToolbarButton ret = this.ocx.get_Button(iD);
+            renmeLia.CTgToolbarButton ret = this.ocx[iD];
             return ret;
         }
         
         /// <summary>
-        /// The two-argument overload always registers the shortcut with the enumCtrl mask and calls
+        /// The two-argument overload always registers the shortcut with the default etgKeyMaskNone mask and calls
         /// through reflection, because the interface method takes that mask by reference.
         /// </summary>
         public virtual void AddAccelerator(renmeLia.ETgToolbarButtonID idBtn, short iKey)
@@ -166,8 +166,8 @@ namespace AxrenmeLia
             paramsArray[1] = ((object)(iKey));
             // The mask is boxed in the array; any change the control makes to it lands in the
             // array and is dropped.
-            paramsArray[2] = ((object)(renmeLia.ETgToolbarKeyCtrlMask.enumCtrl));
-            System.Type t = typeof(renmeLia._XTgToolbar);
+            paramsArray[2] = ((object)(renmeLia.ETgToolbarKeyCtrlMask.etgKeyMaskNone));
+            System.Type t = typeof(renmeLia.XTgToolbar___v0);
             // GetMethod finds the method by name alone, so it throws AmbiguousMatchException if
             // the interface ever gains a second AddAccelerator overload.
             System.Reflection.MethodInfo m = t.GetMethod("AddAccelerator");
@@ -249,7 +249,7 @@ namespace AxrenmeLia
             paramsArray[0] = ((object)(System.Reflection.Missing.Value));
             paramsArray[1] = ((object)(System.Reflection.Missing.Value));
             paramsArray[2] = ((object)(System.Reflection.Missing.Value));
-            System.Type t = typeof(renmeLia._XTgToolbar);
+            System.Type t = typeof(renmeLia.XTgToolbar___v0);
             System.Reflection.MethodInfo m = t.GetMethod("ShowStandardsPopup");
             m.Invoke(this.ocx, paramsArray);
         }
@@ -278,7 +278,7 @@ namespace AxrenmeLia
             paramsArray[0] = ((object)(System.Reflection.Missing.Value));
             paramsArray[1] = ((object)(System.Reflection.Missing.Value));
             paramsArray[2] = ((object)(System.Reflection.Missing.Value));
-            System.Type t = typeof(renmeLia._XTgToolbar);
+            System.Type t = typeof(renmeLia.XTgToolbar___v0);
             System.Reflection.MethodInfo m = t.GetMethod("UpdateStatusBar");
             m.Invoke(this.ocx, paramsArray);
         }
@@ -393,7 +393,7 @@ namespace AxrenmeLia
         {
             try
             {
-                this.ocx = ((renmeLia._XTgToolbar)(this.GetOcx()));
+                this.ocx = ((renmeLia.XTgToolbar___v0)(this.GetOcx()));
             }
             catch (System.Exception)
             {

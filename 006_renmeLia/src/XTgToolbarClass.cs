@@ -58,5 +58,7 @@ namespace renmeLia
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void SetStandardName([In, Out, MarshalAs(UnmanagedType.BStr)] ref string sAlphaName, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string sCompleteName);
+        public virtual extern string Message { [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        public virtual extern short Status { [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
 }

@@ -16,5 +16,9 @@ namespace renmeLia
         /// </summary>
         [DispId(1610809346), MethodImpl(MethodImplOptions.InternalCall)]
         void SetStandardName([In, Out, MarshalAs(UnmanagedType.BStr)] ref string sAlphaName, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string sCompleteName);
+        [DispId(1745027072)]
+        string Message { set; }
+        [DispId(1745027073)]
+        short Status { set; }
     }
 }

@@ -13,5 +13,13 @@ namespace renmeLia
     {
         [DispId(1610809348), MethodImpl(MethodImplOptions.InternalCall)]
         void Refresh();
+        [DispId(1745027072)]
+        string Text { get; set; }
+        [DispId(1745027073)]
+        bool XpStyle { get; set; }
+        [DispId(1745027074)]
+        short Value { get; set; }
+        [DispId(1745027075)]
+        bool Animate { get; set; }
     }
 }

@@ -633,7 +633,6 @@ namespace renmeLia
         // IDisposable
         public void Dispose()
         {
-            Finalize();
             // Prevents the garbage collector from running the finalizer again after Dispose.
             GC.SuppressFinalize(this);
         }

@@ -191,7 +191,6 @@ namespace renmeLia
         // IDisposable
         public void Dispose()
         {
-            Finalize();
             // Stops the garbage collector from calling the finalizer again after Dispose has run.
             GC.SuppressFinalize(this);
         }

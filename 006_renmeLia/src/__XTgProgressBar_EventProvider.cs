@@ -36,7 +36,6 @@ namespace renmeLia
         // IDisposable
         public void Dispose()
         {
-            Finalize();
             GC.SuppressFinalize(this);
         }
     }

@@ -191,7 +191,6 @@ namespace renmeLia
 
         public void Dispose()
         {
-            this.Finalize();
             GC.SuppressFinalize(this);
         }
     }

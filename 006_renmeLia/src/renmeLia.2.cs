@@ -512,6 +512,7 @@ namespace renmeLia
         void SetProcedure([In()] short iFormat, [In()] [Out()] [MarshalAs(UnmanagedType.BStr)] ref string sProc);
     }
     
+#if RENMELIA_DUP_STUBS
     /// <summary>
     /// This is a hidden IUnknown interface with no members. It exists so that the coclass can be
     /// cast to it and queried for it.
@@ -523,7 +524,9 @@ namespace renmeLia
     public interface _XTgContentPane
     {
     }
+#endif
     
+#if RENMELIA_DUP_STUBS
     [Guid("E03CEE33-DCBD-4F3F-8553-9B4845A30DD2")]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -531,6 +534,7 @@ namespace renmeLia
     public interface _ITgContentPane
     {
     }
+#endif
 
     [Guid("F9F6436D-CD32-4384-B6D2-1EB11226C830")]
     [ClassInterface(ClassInterfaceType.None)]
@@ -541,6 +545,10 @@ namespace renmeLia
         [DispId(1610809346)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void SetStandardName([In()] [Out()] [MarshalAs(UnmanagedType.BStr)] ref string sAlphaName, [In()] [Out()] [MarshalAs(UnmanagedType.BStr)] ref string sCompleteName);
+        
+        public virtual extern string Message { [DispId(1745027072)] [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] set; }
+        
+        public virtual extern short Status { [DispId(1745027073)] [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] set; }
     }
     
     [Guid("1A5202E9-969A-4C2B-9A20-3820143902E0")]
@@ -557,6 +565,7 @@ namespace renmeLia
         void SetStandardName([In()] [Out()] [MarshalAs(UnmanagedType.BStr)] ref string sAlphaName, [In()] [Out()] [MarshalAs(UnmanagedType.BStr)] ref string sCompleteName);
     }
     
+#if RENMELIA_DUP_STUBS
     [Guid("73B8B81F-37A2-44C4-9D7F-D63C75B2CE46")]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -564,6 +573,7 @@ namespace renmeLia
     public interface _ITgStatusbar
     {
     }
+#endif
     
     [Guid("09E68294-D2A9-42DD-A181-522A7B762539")]
     [ClassInterface(ClassInterfaceType.None)]
@@ -576,6 +586,14 @@ namespace renmeLia
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [DispId(1610809348)]
         public virtual extern void Refresh();
+        
+        public virtual extern string Text { [DispId(1745027072)] [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; [DispId(1745027072)] [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] set; }
+        
+        public virtual extern bool XpStyle { [DispId(1745027073)] [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; [DispId(1745027073)] [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] set; }
+        
+        public virtual extern short Value { [DispId(1745027074)] [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; [DispId(1745027074)] [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] set; }
+        
+        public virtual extern bool Animate { [DispId(1745027075)] [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; [DispId(1745027075)] [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] set; }
     }
     
     /// <summary>
@@ -593,6 +611,7 @@ namespace renmeLia
         void Refresh();
     }
     
+#if RENMELIA_DUP_STUBS
     [Guid("ABAF6A24-2BFE-44B6-8A13-7B89D7A4C385")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     [TypeLibType(TypeLibTypeFlags.FHidden)]
@@ -600,6 +619,7 @@ namespace renmeLia
     public interface _XTgProgressBar
     {
     }
+#endif
     
     /// <summary>
     /// This event interface also declares no methods.

@@ -1418,12 +1418,10 @@ namespace dorneVan
         }
 
         /// <summary>
-        /// Finalize does the cleanup, and SuppressFinalize runs after it so the runtime does not
-        /// run the finalizer a second time.
+        /// SuppressFinalize tells the runtime that no finalizer is left to run.
         /// </summary>
         public void Dispose()
         {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
