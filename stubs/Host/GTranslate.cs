@@ -1,6 +1,9 @@
 // Stand-in for the host program's translator (type library ansurCore, coclass GTranslate).
 // The host looks texts up in its language tables; this stand-in has none, so it returns the
 // default text that follows the "NNNNN::" id, with %%1, %%2 ... filled from the arguments.
+// ProSimPlugInView and ProSimInstInfo come from the host's settings in the registry, key
+// HKEY_CURRENT_USER\Software\AnsurTypeLib: ProSimPlugInView (DWORD, not 0 = true) and
+// ProSimInstInfo (string "profile%repeat%sequence"); missing values read as false and "".
 using System;
 using System.Text.RegularExpressions;
 
@@ -46,12 +49,12 @@ namespace ansurCore
 
         public virtual bool ProSimPlugInView
         {
-            get { return false; }
+            get { return Convert.ToInt32(HostSettings.Read("ProSimPlugInView") ?? 0) != 0; }
         }
 
         public virtual string ProSimInstInfo
         {
-            get { return string.Empty; }
+            get { return Convert.ToString(HostSettings.Read("ProSimInstInfo") ?? string.Empty); }
         }
     }
 }
