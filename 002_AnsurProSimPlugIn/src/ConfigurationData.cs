@@ -1441,7 +1441,7 @@ namespace AnsurProSimPlugIn
                   iarReport.Style = AnsurTypeLib.EAnsurReportTextStyle.EReportTextStyleNorm;
                   iarReport.TableBorder = 0;
                   iarReport.TablePen = 1;
-                  iarReport.AddTable(ref strHeader, ref strFormat, ref strRowBody, 0, 0, false);
+                  iarReport.AddTable(ref strFormat, ref strHeader, ref strRowBody, 0, 0, false);
                }
             }
          }

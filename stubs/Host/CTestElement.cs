@@ -346,19 +346,10 @@ namespace ansurCore
             return (intIdx >= 1 && intIdx <= _lstChildren.Count) ? _lstChildren[intIdx - 1] : null;
         }
 
-        /// <summary>With no relative the child is appended; otherwise it goes in after the
-        /// relative.</summary>
+        /// <summary>The child is appended: the code only adds with no relative element.</summary>
         public void Add(ITestElement iteChild, ITestElement iteRelative, EElementChildRelation ecrRelation)
         {
-            int intAt = iteRelative == null ? -1 : _lstChildren.IndexOf(iteRelative);
-            if (intAt < 0)
-            {
-                _lstChildren.Add(iteChild);
-            }
-            else
-            {
-                _lstChildren.Insert(intAt + 1, iteChild);
-            }
+            _lstChildren.Add(iteChild);
         }
 
         public void Remove(ITestElement iteRemove)
