@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ansurCore;
-using DVUtils;
-using ProSimCore;
 using System.Diagnostics;
 using AnsurTypeLib;
 

@@ -5,7 +5,6 @@ namespace AnsurProSimPlugIn
     using System;
     using AnsurTypeLib;
     using ansurCore;
-    using DVUtils;
 
     internal class GlobalData : IDisposable
     {

@@ -6,9 +6,6 @@ using System.Windows.Forms;
 using System.Timers;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
-using vatecWifi;
-using AnsurExtVti;
-using ExtVtiLib;
 using ansurCore;
 using AnsurTypeLib;
 

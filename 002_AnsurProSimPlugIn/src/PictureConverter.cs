@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using ansProSimVti;
-using ansService;
 namespace AnsurProSimPlugIn
 {
     /// <summary>

@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using ansurCore;
 using AnsurTypeLib;
-using ProSimVti;
 
 
 namespace AnsurProSimPlugIn

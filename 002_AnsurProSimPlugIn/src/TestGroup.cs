@@ -11,7 +11,7 @@ namespace AnsurProSimPlugIn
     [Serializable]
     [ProgId("AnsurProSimPlugIn.TestGroup")]
     [ComVisible(true)]
-    public class TestGroup : ITestContainer, IStepExe, _IStepExe, ITestElement
+    public class TestGroup : ITestContainer, IStepExe, _IStepExe, ITestElement, IDisposable
     {
 
     #region Global Variable Declaration

@@ -92,14 +92,24 @@ namespace AxrenmeLia
     public class __XTgContentPane_ResizeRTFPaneEvent
     {
         
-        public int Width;
+        /// <summary>
+        /// The instruction area in twips, as the pane's ResizeRTFPane event gives it by reference:
+        /// a handler may narrow dx, and the pane takes the new width back.
+        /// </summary>
+        public float x;
         
-        public int Height;
+        public float y;
         
-        public __XTgContentPane_ResizeRTFPaneEvent(int Width, int Height)
+        public float dx;
+        
+        public float dy;
+        
+        public __XTgContentPane_ResizeRTFPaneEvent(float x, float y, float dx, float dy)
         {
-            this.Width = Width;
-            this.Height = Height;
+            this.x = x;
+            this.y = y;
+            this.dx = dx;
+            this.dy = dy;
         }
     }
     
@@ -109,14 +119,23 @@ namespace AxrenmeLia
     public class __XTgContentPane_ResizeResultViewEvent
     {
         
-        public int Width;
+        /// <summary>
+        /// The result area in twips, as the pane's ResizeResultView event gives it.
+        /// </summary>
+        public float left;
         
-        public int Height;
+        public float top;
         
-        public __XTgContentPane_ResizeResultViewEvent(int Width, int Height)
+        public float width;
+        
+        public float height;
+        
+        public __XTgContentPane_ResizeResultViewEvent(float left, float top, float width, float height)
         {
-            this.Width = Width;
-            this.Height = Height;
+            this.left = left;
+            this.top = top;
+            this.width = width;
+            this.height = height;
         }
     }
     
@@ -153,13 +172,13 @@ namespace AxrenmeLia
     {
         
         /// <summary>
-        /// Tab is the value the control reports, with no range check on this side.
+        /// The tab the user clicked.
         /// </summary>
-        public int Tab;
+        public renmeLia.ETgContentPaneTab eTab;
         
-        public __XTgContentPane_TabClickEvent(int Tab)
+        public __XTgContentPane_TabClickEvent(renmeLia.ETgContentPaneTab eTab)
         {
-            this.Tab = Tab;
+            this.eTab = eTab;
         }
     }
 }

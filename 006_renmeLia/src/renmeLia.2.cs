@@ -57,6 +57,9 @@ namespace renmeLia
         etgDutInfoTab = 2,
         
         etgHelpTab = 3,
+        
+        // The names the plug-in (002) uses for these values.
+        ctgInstructionsTab = etgProcedureTab,
     }
     
     /// <summary>
@@ -111,6 +114,9 @@ namespace renmeLia
         /// value stops covering it unless it is widened.
         /// </summary>
         etgActionAll = 7,
+        
+        // The names the plug-in (002) uses: the standards selection alone, as for test 100.
+        tgBtnSubset = etgActionStandards,
     }
     
     /// <summary>
@@ -161,6 +167,17 @@ namespace renmeLia
         ID_TGTBAR_CUSTOM_FIRST = 900,
         
         ID_TGTBAR_CUSTOM_LAST = 999,
+        
+        // The names the plug-in (002) uses for these values.
+        tgButtonAbort = ID_TGTBAR_ABORT,
+        tgButtonPrevious = ID_TGTBAR_PREV,
+        tgButtonNext = ID_TGTBAR_NEXT,
+        tgButtonStop = ID_TGTBAR_STOP,
+        tgButtonStart = ID_TGTBAR_START,
+        tgButtonStep = ID_TGTBAR_STEP,
+        tgButtonNA = ID_TGTBAR_NA,
+        tgButtonSkip = ID_TGTBAR_SKIP,
+        tgButtonStandardsSel = ID_TGTBAR_STANDARDS,
     }
     
     /// <summary>
@@ -189,6 +206,11 @@ namespace renmeLia
         etgStateRunning = 1,
         
         etgStateCompleted = 2,
+        
+        // The names the plug-in (002) uses; idle with the buttons disabled has no name above.
+        tgStateIdle = etgStateIdle,
+        tgStateRunning = etgStateRunning,
+        tgStateIdleDisabled = 3,
     }
     
     /// <summary>
@@ -237,6 +259,9 @@ namespace renmeLia
         /// This is 1 | 2 | 4 = 7: stop, start and step together.
         /// </summary>
         etgRunAllButtons = 7,
+        
+        // The name the plug-in (002) uses for this value.
+        tgBtnRunAll = etgRunAllButtons,
     }
     
     /// <summary>
