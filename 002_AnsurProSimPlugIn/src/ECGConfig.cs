@@ -65,11 +65,19 @@ namespace AnsurProSimPlugIn
         private bool _boolDispose;
         private ConfigurationData _cdConfig;
         private bool _boolReadReg;
-        void IDisposable.Dispose()
+        public void Dispose()
         {
             Dispose(true);
             GC.SuppressFinalize(this);
         }
+        /// <summary>
+        /// A copy of every setting (all are values); the caller sets the copy's Owner.
+        /// </summary>
+        internal ECGConfig Clone()
+        {
+            return (ECGConfig)MemberwiseClone();
+        }
+        
         private void Dispose(bool boolDisposing)
         {
             if (!_boolDispose)

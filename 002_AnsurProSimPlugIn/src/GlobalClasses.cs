@@ -5,6 +5,7 @@ namespace AnsurProSimPlugIn
     using System;
     using AnsurTypeLib;
     using ansurCore;
+    using Microsoft.Win32;
 
     internal class GlobalData : IDisposable
     {
@@ -76,6 +77,12 @@ namespace AnsurProSimPlugIn
         internal const string RKEY_MODEL = "ProSimModel";
         internal const string RKEY_PRESSURE_UNIT = "PressureUnit";
         internal const string RKEY_MONITOR = "ProSimMonitorData";
+        internal const string RKEY_CONFIG_FILE = "ConfigFile";
+        /// <summary>
+        /// The licence key, stored XOR-encrypted (EncryptLicense) under RKEY_PATH in
+        /// HKEY_LOCAL_MACHINE.
+        /// </summary>
+        internal const string RKEY_LICENSE = "License";
         /// <summary>
         /// The constant is named for a comma but holds a semicolon, which is the separator actually
         /// used.
@@ -163,6 +170,36 @@ namespace AnsurProSimPlugIn
                     + exc.Source + Environment.NewLine
                     + exc.StackTrace);
             }
+        }
+
+        /// <summary>
+        /// Asks the host's registration for this plug-in's licence state with the stored key,
+        /// decrypted. No stored key is asked as an empty key. Any failure gives ealsInvalid.
+        /// </summary>
+        internal static EAnsurLicenseStatus ValidateLicense()
+        {
+            EAnsurLicenseStatus eRet = EAnsurLicenseStatus.ealsInvalid;
+            try
+            {
+                string sLicenseKey = string.Empty;
+                using (RegistryKey rkLicense = Registry.LocalMachine.OpenSubKey(RKEY_PATH))
+                {
+                    if (rkLicense != null)
+                    {
+                        sLicenseKey = Convert.ToString(rkLicense.GetValue(RKEY_LICENSE, string.Empty));
+                    }
+                }
+                DecryptLicense(ref sLicenseKey);
+                eRet = GlobalData.Registration.QueryLicense(APP_ID, sLicenseKey);
+            }
+            catch (Exception exc)
+            {
+                MessageBox.Show(
+                    exc.Message + Environment.NewLine
+                    + exc.Source + Environment.NewLine
+                    + exc.StackTrace);
+            }
+            return eRet;
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace AnsurProSimPlugIn
         private StreamWriter _txtWriter;
         #region IDisposable Members
 
-        void System.IDisposable.Dispose()
+        public void Dispose()
         {
             this.Dispose(true);
             // Take yourself off of the Finalization queue 
@@ -55,6 +55,14 @@ namespace AnsurProSimPlugIn
             GC.SuppressFinalize(this);
         }
 
+        /// <summary>
+        /// A copy of every setting (all are values); the caller sets the copy's Owner.
+        /// </summary>
+        internal IBPConfig Clone()
+        {
+            return (IBPConfig)MemberwiseClone();
+        }
+        
         private void Dispose(bool boolDisposing)
         {
             if (!_boolDispose)

@@ -125,6 +125,60 @@ namespace AnsurProSimPlugIn
         }
         #endregion
 
+        /// <summary>
+        /// Binds the panel to the configuration it is given (a ConfigurationData): the IBPConfig
+        /// of its test and the test ID. The controls are filled and set from the stored values
+        /// with booInit set, so no handler stores or reports them; the layout of the test, the
+        /// units and the help text follow.
+        /// </summary>
+        void ICustomControl.Initialize(object vInData)
+        {
+            try
+            {
+                ConfigurationData cdConfig = (ConfigurationData)vInData;
+                booInit = true;
+                intTestID = cdConfig.TestID;
+                _ibpcConfiguration = (IBPConfig)cdConfig.ConfigClassData();
+                InitGUI();
+                cboPresMeasUnit.SelectedIndex = _ibpcConfiguration.PressureUnitProperty;
+                cboChamber.SelectedIndex = _ibpcConfiguration.ChamberProperty;
+                cboChamber2.SelectedIndex = _ibpcConfiguration.ChamberProperty2;
+                cboArtifact.SelectedIndex = _ibpcConfiguration.ArtifactProperty;
+                cboArtifact2.SelectedIndex = _ibpcConfiguration.ArtifactProperty2;
+                if (intTestID == 540)
+                {
+                    cboSGChannel.SelectedIndex = _ibpcConfiguration.IBPChannelsProperty;
+                    cboSwanGanz.SelectedIndex = _ibpcConfiguration.StepProperty;
+                }
+                else
+                {
+                    cboIBPChannels.SelectedIndex = _ibpcConfiguration.IBPChannelsProperty;
+                }
+                cboValve.SelectedIndex = _ibpcConfiguration.ValveIndex;
+                rdoInsert.Checked = _ibpcConfiguration.IsValveInsert;
+                rdoPullBack.Checked = !_ibpcConfiguration.IsValveInsert;
+                UpdateCardiacTest();
+                if (cboPressureCH2.Items.Count > _ibpcConfiguration.PressureIndex)
+                    cboPressureCH2.SelectedIndex = _ibpcConfiguration.PressureIndex;
+                tkbDuration.Value = Math.Max(tkbDuration.Minimum, Math.Min(tkbDuration.Maximum, _ibpcConfiguration.DurationProperty));
+                txtDuration.Text = Convert.ToString(tkbDuration.Value);
+                chkIndefinite.Checked = _ibpcConfiguration.IndefiniteProperty == 1;
+                UpdateDuration();
+                UpdatePressure();
+                DisplayGroupBox();
+                HelpText.Caption = LanguageConstants.GetHelpText(intTestID);
+                IBPConfiguration_Resize(this, EventArgs.Empty);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message + Environment.NewLine + ex.Source + Environment.NewLine + ex.StackTrace);
+            }
+            finally
+            {
+                booInit = false;
+            }
+        }
+
         #region ICustomControl Members
         ICallBack ICustomControl.CallBack
         {

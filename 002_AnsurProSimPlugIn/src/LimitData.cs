@@ -685,6 +685,43 @@ namespace AnsurProSimPlugIn
             }
         }
 
+        /// <summary>
+        /// Turns a default unit into the one the owner's configuration uses: for test 220, BPM
+        /// becomes the unit of the performance wave (GetTestUnit); for IBP (501–599) and NIBP
+        /// (701–799) with the pressure unit set to kPa (1), mmHg becomes kPa and mmHg/min
+        /// becomes kPa/min. Any other unit or test keeps the unit given.
+        /// </summary>
+        internal void UpdateUnits(ref string strUnit)
+        {
+            try
+            {
+                ConfigurationData cdConfig = (ConfigurationData)_iteOwner.Configuration;
+                int intTestID = _iteOwner.TestID;
+                if (intTestID == 220)
+                {
+                    if (String.Compare(strUnit, GlobalClasses.Translate(LanguageConstants.LIDG_BPM)) == 0)
+                        strUnit = cdConfig.GetTestUnit(intTestID);
+                }
+                else if (((intTestID > 500) && (intTestID < 600)) || ((intTestID > 700) && (intTestID < 800)))
+                {
+                    if (cdConfig.ReturnRequiredData(false) == 1)
+                    {
+                        if (String.Compare(strUnit, GlobalClasses.Translate(LanguageConstants.LIDG_MMHG)) == 0)
+                            strUnit = GlobalClasses.Translate(LanguageConstants.LIDG_KPA);
+                        else if (String.Compare(strUnit, GlobalClasses.Translate(LanguageConstants.LIDG_MMHGMIN)) == 0)
+                            strUnit = GlobalClasses.Translate(LanguageConstants.LIDG_KPA) + GlobalClasses.Translate(LanguageConstants.LIDG_PERMIN);
+                    }
+                }
+            }
+            catch (Exception exc)
+            {
+                MessageBox.Show(
+                        exc.Message + Environment.NewLine +
+                        exc.Source + Environment.NewLine +
+                        exc.StackTrace);
+            }
+        }
+
         internal void UpdateStandardsCollection(bool fUpdateKeys)
         {
         }

@@ -42,13 +42,21 @@ namespace AnsurProSimPlugIn
 		/// Dispose holds no resources. It only sets the disposed flag, so calling it more than once
 		/// has no further effect.
 		/// </summary>
-		void System.IDisposable.Dispose() 
+		public void Dispose() 
 		{
 			this.Dispose(true);
 			// Take yourself off of the Finalization queue 
 			// to prevent finalization code for this object
 			// from executing a second time.
 			GC.SuppressFinalize(this);
+		}
+		
+		/// <summary>
+		/// A copy of every setting (all are values); the caller sets the copy's Owner.
+		/// </summary>
+		internal NIBPConfig Clone()
+		{
+			return (NIBPConfig)MemberwiseClone();
 		}
 		
 		private void Dispose(bool boolDisposing)  

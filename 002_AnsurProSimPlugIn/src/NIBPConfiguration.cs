@@ -916,6 +916,55 @@ namespace AnsurProSimPlugIn
 
         #endregion
 
+        /// <summary>
+        /// Binds the panel to the configuration it is given (a ConfigurationData): the NIBPConfig
+        /// of its test and the test ID. The controls are filled and set from the stored values
+        /// with booInit set, so no handler stores or reports them; the panel of the test, the
+        /// units, the preset lists, the model lock of the ProSim view and the help text follow.
+        /// </summary>
+        void ICustomControl.Initialize(object vInData)
+        {
+            try
+            {
+                ConfigurationData cdConfig = (ConfigurationData)vInData;
+                booInit = true;
+                intTestID = cdConfig.TestID;
+                _nibpcConfiguration = (NIBPConfig)cdConfig.ConfigClassData();
+                InitGUI();
+                cboProSimModel.SelectedIndex = _nibpcConfiguration.ProSimModelIndex;
+                tkbHeartRate.SmallChange = _nibpcConfiguration.ProSimModelIndex == 0 ? 10 : 1;
+                cboPresMeasUnit.SelectedIndex = _nibpcConfiguration.PressureUnitProperty;
+                cboPatient.SelectedIndex = _nibpcConfiguration.PatientProperty;
+                cboArrhythmia.SelectedIndex = _nibpcConfiguration.ArrhythmiaProperty;
+                cboPulseVol.SelectedIndex = _nibpcConfiguration.PulseVolumeProperty;
+                cboEnvShift.SelectedIndex = _nibpcConfiguration.EnvelopShiftProperty;
+                tkbHeartRate.Value = Math.Max(tkbHeartRate.Minimum, Math.Min(tkbHeartRate.Maximum, _nibpcConfiguration.HeartRateProperty));
+                txtBPM.Text = Convert.ToString(tkbHeartRate.Value);
+                tkbDuration.Value = Math.Max(tkbDuration.Minimum, Math.Min(tkbDuration.Maximum, _nibpcConfiguration.DurationProperty));
+                txtDuration.Text = Convert.ToString(tkbDuration.Value);
+                chkIndefinite.Checked = _nibpcConfiguration.IndefiniteProperty == 1;
+                UpdateDuration();
+                UpdatePressure();
+                DisplayGroupBox();
+                if (intTestID == 710)
+                {
+                    UpdateComboData();
+                    UpdatePatient();
+                }
+                ProSimView();
+                HelpText.Caption = LanguageConstants.GetHelpText(intTestID);
+                NIBPConfiguration_Resize(this, EventArgs.Empty);
+            }
+            catch (System.Exception e)
+            {
+                System.Windows.Forms.MessageBox.Show(string.Concat(new string[] { e.Message, System.Environment.NewLine, e.Source, System.Environment.NewLine, e.StackTrace }));
+            }
+            finally
+            {
+                booInit = false;
+            }
+        }
+
         #region ICustomControl Members
         ICallBack ICustomControl.CallBack
         {

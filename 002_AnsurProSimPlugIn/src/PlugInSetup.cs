@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using ansurCore;
 using AnsurTypeLib;
+using Microsoft.Win32;
 
 namespace AnsurProSimPlugIn
 {
@@ -77,6 +78,26 @@ namespace AnsurProSimPlugIn
             }
         }
 
+
+
+        /// <summary>
+        /// Reads the config file path, the model index and the pressure unit index from the key
+        /// strPath under the hive whose handle is hKey (-2147483646 is HKEY_LOCAL_MACHINE). A
+        /// missing key or value keeps the present setting; a value of another type throws.
+        /// </summary>
+        void AnsurTypeLib.ISetup.RegLoad(int hKey, ref string strPath)
+        {
+            using (RegistryKey rkHive = RegistryKey.OpenBaseKey((RegistryHive)hKey, RegistryView.Default))
+            using (RegistryKey rkSetup = rkHive.OpenSubKey(strPath))
+            {
+                if (rkSetup != null)
+                {
+                    _strConfigFile = Convert.ToString(rkSetup.GetValue(GlobalClasses.RKEY_CONFIG_FILE, _strConfigFile));
+                    iModelIndex = Convert.ToInt32(rkSetup.GetValue(GlobalClasses.RKEY_MODEL, iModelIndex));
+                    iPressureIndex = Convert.ToInt32(rkSetup.GetValue(GlobalClasses.RKEY_PRESSURE_UNIT, iPressureIndex));
+                }
+            }
+        }
 
 
         internal Int32 ModelIndex

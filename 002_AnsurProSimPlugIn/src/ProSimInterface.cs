@@ -158,6 +158,20 @@ namespace AnsurProSimPlugIn
     }
 
     /// <summary>
+    /// The ECG test IDs under the names ECGConfig switches on; the values are those of
+    /// TestIDConstansts.
+    /// </summary>
+    internal enum TestFunctionCodes
+    {
+        ECGFunction = TestIDConstansts.TID_ECG_NSR,
+        ECGPerformance = TestIDConstansts.TID_ECG_PWT,
+        ECGAccuracy = TestIDConstansts.TID_ECG_RWD,
+        ECGTestPass = TestIDConstansts.TID_ECG_QRS,
+        ECGTWaveAmplitude = TestIDConstansts.TID_ECG_TWR,
+        ECGArrRespons = TestIDConstansts.TID_ECG_ARR
+    }
+
+    /// <summary>
     /// XMLタグ
     /// </summary>
     /// <remarks>

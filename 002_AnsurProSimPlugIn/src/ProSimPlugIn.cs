@@ -393,7 +393,7 @@ namespace AnsurProSimPlugIn
                 {
                     // A failed registry read is ignored, so the setup keeps its defaults,
                     // including an empty config file name; the tests are still read.
-                    _isSetup.RegLoad(-2147483646, ref strRegPath); //Load into HKEY_CURRENT_USER
+                    _isSetup.RegLoad(-2147483646, ref strRegPath); //Load from HKEY_LOCAL_MACHINE
                 }
              
                 catch { } // go on anyway 

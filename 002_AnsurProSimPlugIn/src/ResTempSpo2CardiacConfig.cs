@@ -45,7 +45,7 @@ namespace AnsurProSimPlugIn
 		#endregion
 		#region " Destructor Implementation"
 
-		void IDisposable.Dispose()
+		public void Dispose()
 		{
 			Dispose(true); 
 			GC.SuppressFinalize(this);
@@ -54,6 +54,14 @@ namespace AnsurProSimPlugIn
 		/// <summary>
 		/// Only sets the disposed flag. There are no resources to release.
 		/// </summary>
+		/// <summary>
+		/// A copy of every setting (all are values); the caller sets the copy's Owner.
+		/// </summary>
+		internal ResTempSpo2CardiacConfig Clone()
+		{
+			return (ResTempSpo2CardiacConfig)MemberwiseClone();
+		}
+		
 		private void Dispose(bool boolDisposing)
 		{
 			if (_boolDispose != true)
