@@ -2890,7 +2890,7 @@ namespace AnsurProSimPlugIn
       /// Turns an amplitude index into a millivolt field with two decimals and '.' as the decimal
       /// sign, followed by '|'. Test 300 uses its own scale.
       /// </summary>
-      private string MakeAmplitudeCommand(int intIndex)
+      internal string MakeAmplitudeCommand(int intIndex)
       {
          string strResult;
          try

@@ -606,6 +606,61 @@ namespace AnsurProSimPlugIn
 
 
         /// <summary>
+        /// Fills a template element from its XML: the name from the translated LID attribute,
+        /// and from the child elements the host's own save uses, the description, test type,
+        /// test parameter and procedure format (Info), the configuration with its test guide
+        /// settings (PlugInData) and the standards (Limits). Other children are left to the
+        /// caller.
+        /// </summary>
+        private void ReadElementData(ITestElement ite, IXmlElement ixeEle)
+        {
+            try
+            {
+                IXmlElement ixeChild = null;
+                string strAttrib = string.Empty;
+                ite.Info.Name = ReadInfo(ixeEle);
+                for (int iRead = 0; iRead < ixeEle.childNodes.length; iRead++)
+                {
+                    if (ixeEle.childNodes.get_item(iRead) is IXmlElement)
+                    {
+                        ixeChild = (IXmlElement)ixeEle.childNodes.get_item(iRead);
+                        switch (ixeChild.tagName)
+                        {
+                            case "Info":
+                                ite.Info.Description = ixeChild.Text;
+                                strAttrib = "TestType";
+                                ite.Info.TestType = ixeChild.getAttribute(ref strAttrib);
+                                strAttrib = "TestParam";
+                                ite.Info.TestParam = ixeChild.getAttribute(ref strAttrib);
+                                if (ite.Info is IElementInfo2)
+                                {
+                                    ((IElementInfo2)ite.Info).ProcedureFormat = (EProcedureFormat)GlobalClasses.XMLGetIntAttr(ixeChild, "ProcedureFormat", 0);
+                                }
+                                break;
+                            case "PlugInData":
+                                if (null != ite.Configuration)
+                                {
+                                    ite.Configuration.Load(ixeChild, null);
+                                }
+                                break;
+                            case "Limits":
+                                if (null != ite.Limits)
+                                {
+                                    ite.Limits.Load(ixeChild, null);
+                                }
+                                break;
+                        }
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message + Environment.NewLine + ex.Source + Environment.NewLine + ex.StackTrace);
+            }
+        }
+
+
+        /// <summary>
         /// clear all test in any container
         /// </summary>
         /// <param name="itc"></param>

@@ -716,7 +716,7 @@ namespace AnsurProSimPlugIn
                     {
                         this.axtgToolbar.DefineButtons(dwButtons, renmeLia.ETgToolbarRunButtons.tgBtnRunAll);
                     }
-                    this.axtgToolbar.Initialize((object) ite, (object) its);
+                    this.axtgToolbar.Initialize(ite, its);
                     // With no limits, the standards selector is hidden instead of disabled.
                     if (ite.Limits == null)
                     {

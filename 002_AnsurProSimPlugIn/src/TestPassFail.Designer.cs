@@ -43,10 +43,13 @@ partial class TestPassFail
             this.axvgBalGrid.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("axvgBalGrid.OcxState")));
             this.axvgBalGrid.Size = new System.Drawing.Size(672, 143);
             this.axvgBalGrid.TabIndex = 0;
+            this.axvgBalGrid.MouseUpEvent += new AxdorneVan.__dalvinexGrid_MouseUpEventHandler(this.axvgBalGrid_MouseUpEvent);
+            this.axvgBalGrid.ColumnWidthChanged += new AxdorneVan.__dalvinexGrid_ColumnWidthChangedEventHandler(this.axvgBalGrid_ColumnWidthChanged);
             // 
             // ilImageList
             // 
-            this.ilImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ilImageList.ImageStream")));
+            this.ilImageList.Images.Add((System.Drawing.Image)(resources.GetObject("ilImageList.Check")));
+            this.ilImageList.Images.Add((System.Drawing.Image)(resources.GetObject("ilImageList.Uncheck")));
             this.ilImageList.TransparentColor = System.Drawing.Color.Transparent;
             this.ilImageList.Images.SetKeyName(0, "Check");
             this.ilImageList.Images.SetKeyName(1, "Uncheck");

@@ -50,6 +50,30 @@ namespace AnsurProSimPlugIn
         }
         #endregion
 
+        /// <summary>
+        /// Sets up the grid before ShowResult fills it: the check images (0 "Check", 1
+        /// "Uncheck"), the description, Pass and Fail columns with an empty filler to the right
+        /// edge, and the one row ShowResult writes.
+        /// </summary>
+        private void InitGridDetails()
+        {
+            try
+            {
+                axvgBalGrid.Redraw = false;
+                axvgBalGrid.ImageList = ilImageList;
+                axvgBalGrid.AddColumn(GRD_KEY_DESCRIPTION, string.Empty, dorneVan.ECGHdrTextAlignFlags.ecgHdrTextALignLeft, -1, 300);
+                axvgBalGrid.AddColumn(GRD_KEY_PASS, GlobalClasses.Translate(LanguageConstants.LIDG_TEST_PASS), dorneVan.ECGHdrTextAlignFlags.ecgHdrTextALignCentre, -1, 100);
+                axvgBalGrid.AddColumn(GRD_KEY_FAIL, GlobalClasses.Translate(LanguageConstants.LIDG_TEST_FAIL), dorneVan.ECGHdrTextAlignFlags.ecgHdrTextALignCentre, -1, 100);
+                axvgBalGrid.AddColumn(GRD_KEY_EMPTY, string.Empty, dorneVan.ECGHdrTextAlignFlags.ecgHdrTextALignLeft, -1, Math.Max(0, axvgBalGrid.Width - 500));
+                axvgBalGrid.Rows = 1;
+                axvgBalGrid.Redraw = true;
+            }
+            catch (Exception exp)
+            {
+                MessageBox.Show(exp.Message + System.Environment.NewLine + exp.Source + System.Environment.NewLine + exp.StackTrace);
+            }
+        }
+
         #region GridEvents
         /// <summary>
         /// Left click on the pass or fail column records that outcome when editing is enabled.
