@@ -121,7 +121,7 @@ namespace AnsurProSimPlugIn
                     {
                         if (strFields[intIndex] == string.Empty)
                             continue;
-                        int intRow = dgvMeasurements.Rows.Add(strFields[0], strFields[intIndex].TrimEnd('@', '#'), string.Empty);
+                        int intRow = dgvMeasurements.Rows.Add(strFields[0], MeasurementName(strFields[intIndex]), string.Empty);
                         if (strFields[intIndex].EndsWith("@"))
                         {
                             DataGridViewComboBoxCell cboCell = new DataGridViewComboBoxCell();
@@ -137,6 +137,18 @@ namespace AnsurProSimPlugIn
             {
                 MessageBox.Show(ex.Message + Environment.NewLine + ex.Source + Environment.NewLine + ex.StackTrace);
             }
+        }
+
+        /// <summary>
+        /// A measurement as listed: without its '@' (pass/fail) or '#' (MAP) mark, and with a
+        /// "parameter\" prefix shown as "parameter: " (an empty one is dropped).
+        /// </summary>
+        internal static string MeasurementName(string strMeasurement)
+        {
+            string[] strParts = strMeasurement.TrimEnd('@', '#').Split('\\');
+            if (strParts.Length < 2)
+                return strParts[0];
+            return strParts[0].Length > 0 ? strParts[0] + ": " + strParts[1] : strParts[1];
         }
 
         /// <summary>
