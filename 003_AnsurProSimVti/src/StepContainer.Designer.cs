@@ -57,6 +57,10 @@ namespace AnsurProSimVti
             this.axvgBalGrid.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("axvgBalGrid.OcxState")));
             this.axvgBalGrid.Size = new System.Drawing.Size(573, 203);
             this.axvgBalGrid.TabIndex = 25;
+            this.axvgBalGrid.MouseUpEvent += new AxdorneVan.__dalvinexGrid_MouseUpEventHandler(this.axvgBalGrid_MouseUpEvent);
+            this.axvgBalGrid.ColumnWidthChanged += new AxdorneVan.__dalvinexGrid_ColumnWidthChangedEventHandler(this.axvgBalGrid_ColumnWidthChanged);
+            this.axvgBalGrid.RequestEdit += new AxdorneVan.__dalvinexGrid_RequestEditEventHandler(this.axvgBalGrid_RequestEdit);
+            this.axvgBalGrid.CancelEdit += new System.EventHandler(this.axvgBalGrid_CancelEditEvent);
             // btnOk
             this.btnOk.Location = new System.Drawing.Point(498, 248);
             this.btnOk.Name = "btnOk";
@@ -91,7 +95,8 @@ namespace AnsurProSimVti
             this.lblStep.TabIndex = 29;
             this.lblStep.Text = "Step @ : ";
             // ilImageList
-            this.ilImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ilImageList.ImageStream")));
+            this.ilImageList.Images.Add((System.Drawing.Image)(resources.GetObject("ilImageList.Check")));
+            this.ilImageList.Images.Add((System.Drawing.Image)(resources.GetObject("ilImageList.Uncheck")));
             this.ilImageList.TransparentColor = System.Drawing.Color.Transparent;
             this.ilImageList.Images.SetKeyName(0, "Check");
             this.ilImageList.Images.SetKeyName(1, "Uncheck");

@@ -17,6 +17,10 @@ namespace AnsurProSimVti
         private const string GRD_KEY_PASS = "PASS";
         private const string GRD_KEY_FAIL = "FAIL";
         private const string GRD_KEY_EMPTY = "EMPT";
+        /// <summary>
+        /// Rows the grid shows (ten rows of 20 pixels); AddStepData fills them from row 1.
+        /// </summary>
+        private const int GRD_ROWS = 10;
 
         /// <summary>
         /// Default constructor
@@ -26,6 +30,28 @@ namespace AnsurProSimVti
             InitializeComponent();
             this.InitGridDetails();
             GBFunctions.TranslateCtrls(this.Controls);
+        }
+
+        /// <summary>
+        /// Sets up the grid before AddStepData fills it: the check images (0 "Check", 1 "Uncheck"),
+        /// the description, Pass and Fail columns with an empty filler to the right edge, and the
+        /// rows the grid shows. The edit box stays hidden until a measurement cell is clicked.
+        /// </summary>
+        private void InitGridDetails()
+        {
+            try
+            {
+                axvgBalGrid.Redraw = false;
+                axvgBalGrid.ImageList = ilImageList;
+                axvgBalGrid.AddColumn(GRD_KEY_DESCRIPTION, string.Empty, dorneVan.ECGHdrTextAlignFlags.ecgHdrTextALignLeft, -1, 293);
+                axvgBalGrid.AddColumn(GRD_KEY_PASS, string.Empty, dorneVan.ECGHdrTextAlignFlags.ecgHdrTextALignCentre, -1, 120);
+                axvgBalGrid.AddColumn(GRD_KEY_FAIL, string.Empty, dorneVan.ECGHdrTextAlignFlags.ecgHdrTextALignCentre, -1, 120);
+                axvgBalGrid.AddColumn(GRD_KEY_EMPTY, string.Empty, dorneVan.ECGHdrTextAlignFlags.ecgHdrTextALignLeft, -1, axvgBalGrid.Width - 533);
+                axvgBalGrid.Rows = GRD_ROWS;
+                txtEdit.Visible = false;
+                axvgBalGrid.Redraw = true;
+            }
+            catch (Exception) { }
         }
 
         /// <summary>
@@ -384,9 +410,9 @@ namespace AnsurProSimVti
                 }
                 if (Convert.ToInt32(axvgBalGrid.get_CellItemData(i, 2)) == 3)
                 {
-                    // Only the column 2 icon decides the entry. Column 3 is never read, and any
-                    // icon other than 1 gives "Fail".
-                    if (Convert.ToInt32(axvgBalGrid.get_CellIcon(i, 2)) == 1)
+                    // Only the column 2 icon decides the entry. Column 3 is never read: icon 0
+                    // ("Check") on the Pass cell gives "Pass", any other icon gives "Fail".
+                    if (Convert.ToInt32(axvgBalGrid.get_CellIcon(i, 2)) == 0)
                     {
                         _strData += "Pass|";
                     }
@@ -477,8 +503,8 @@ namespace AnsurProSimVti
         /// <param name="e"></param>
         private void btnSkip_Click(object sender, EventArgs e)
         {
-            // Builds the same string as OK, so the result alone does not show which button was
-            // pressed.
+            // Builds the same string as OK and closes the dialog the same way, so the result alone
+            // does not show which button was pressed.
             _strData = string.Empty;
             for (int i = 1; i < axvgBalGrid.Rows; i++)
             {
@@ -488,7 +514,7 @@ namespace AnsurProSimVti
                 }
                 if (Convert.ToInt32(axvgBalGrid.get_CellItemData(i, 2)) == 3)
                 {
-                    if (Convert.ToInt32(axvgBalGrid.get_CellIcon(i, 2)) == 1)
+                    if (Convert.ToInt32(axvgBalGrid.get_CellIcon(i, 2)) == 0)
                     {
                         _strData += "Pass|";
                     }
@@ -498,6 +524,7 @@ namespace AnsurProSimVti
                     }
                 }
             }
+            this.Hide();
         }
 
         /// <summary>

@@ -148,6 +148,12 @@ namespace dorneVan {
         DT_MODIFYSTRING = 65536,
         DT_RTLREADING = 131072,
         DT_WORD_ELLIPSIS = 262144,
+        /// <summary>
+        /// Names the driver library's step grid uses: a single line, vertically centred, left
+        /// (DT_LEFT | DT_VCENTER | DT_SINGLELINE) or centred (DT_CENTER | DT_VCENTER | DT_SINGLELINE).
+        /// </summary>
+        CGTA_Left = 36,
+        CGTA_Centre = 37,
     }
     
     /// <summary>
