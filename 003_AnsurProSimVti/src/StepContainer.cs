@@ -103,7 +103,7 @@ namespace AnsurProSimVti
                                                         GBFunctions.SytemRGB(this.axvgBalGrid.ForeColor.B,
                                                         this.axvgBalGrid.ForeColor.G, this.axvgBalGrid.ForeColor.R),
                                                         this.axvgBalGrid.Font,
-                                                        (axvgBalGrid.get_ColumnWidth(axvgBalGrid.SelectedCol) / 2) - 10, -1, 0);
+                                                        (axvgBalGrid.get_ColumnWidth(axvgBalGrid.SelectedCol) / 2) - 10, -1, 3);
 
                                 axvgBalGrid.CellDetails(axvgBalGrid.SelectedRow, axvgBalGrid.SelectedCol + 1, "Fail",
                                                         dorneVan.ECGTextAlignFlags.CGTA_Centre,
@@ -112,7 +112,7 @@ namespace AnsurProSimVti
                                                         GBFunctions.SytemRGB(this.axvgBalGrid.ForeColor.B,
                                                         this.axvgBalGrid.ForeColor.G, this.axvgBalGrid.ForeColor.R),
                                                         this.axvgBalGrid.Font,
-                                                        (axvgBalGrid.get_ColumnWidth(axvgBalGrid.SelectedCol + 1) / 2) - 10, -1, 0);
+                                                        (axvgBalGrid.get_ColumnWidth(axvgBalGrid.SelectedCol + 1) / 2) - 10, -1, 3);
                             }
                             else if (axvgBalGrid.SelectedCol == 3)
                             {
@@ -123,7 +123,7 @@ namespace AnsurProSimVti
                                                             GBFunctions.SytemRGB(this.axvgBalGrid.ForeColor.B,
                                                             this.axvgBalGrid.ForeColor.G, this.axvgBalGrid.ForeColor.R),
                                                             this.axvgBalGrid.Font,
-                                                            (axvgBalGrid.get_ColumnWidth(axvgBalGrid.SelectedCol - 1) / 2) - 10, -1, 0);
+                                                            (axvgBalGrid.get_ColumnWidth(axvgBalGrid.SelectedCol - 1) / 2) - 10, -1, 3);
                                 axvgBalGrid.CellDetails(axvgBalGrid.SelectedRow, axvgBalGrid.SelectedCol, "Fail",
                                                         dorneVan.ECGTextAlignFlags.CGTA_Centre,
                                                         0,
@@ -131,7 +131,7 @@ namespace AnsurProSimVti
                                                         GBFunctions.SytemRGB(this.axvgBalGrid.ForeColor.B,
                                                         this.axvgBalGrid.ForeColor.G, this.axvgBalGrid.ForeColor.R),
                                                         this.axvgBalGrid.Font,
-                                                        (axvgBalGrid.get_ColumnWidth(axvgBalGrid.SelectedCol) / 2) - 10, -1, 0);
+                                                        (axvgBalGrid.get_ColumnWidth(axvgBalGrid.SelectedCol) / 2) - 10, -1, 3);
                             }
                             else
                             {

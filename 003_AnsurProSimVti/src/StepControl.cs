@@ -30,11 +30,24 @@ namespace AnsurProSimVti
             GBFunctions.TranslateCtrls(this.Controls);
             pnlPassFail.Visible = true;
             pnlValues.Visible = true;
+            this.VisibleChanged += new EventHandler(StepControl_VisibleChanged);
         }
 
         #endregion
 
         #region Private Events
+
+        /// <summary>
+        /// DisplayStepScreen shows the form once to lay it out before ShowDialog. Mono's ShowDialog
+        /// disables every form already open, this one too, so it is enabled again as it appears.
+        /// </summary>
+        private void StepControl_VisibleChanged(object sender, EventArgs e)
+        {
+            if (this.Visible && this.Modal)
+            {
+                this.Enabled = true;
+            }
+        }
 
 
         /// <summary>
