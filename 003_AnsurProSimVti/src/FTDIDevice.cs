@@ -500,7 +500,7 @@ namespace AnsurProSimVti
                 uint uiNumBytesWritten = 0;
                 string strReadData = string.Empty;
 
-                if (!strCommand.StartsWith(Environment.NewLine))
+                if (!strCommand.EndsWith(Environment.NewLine))
                 {
                     strCommand += Environment.NewLine;
                 }
