@@ -1348,14 +1348,14 @@ namespace AnsurProSimVti
 					}
 					if (!string.IsNullOrEmpty(strValue))
 					{
-						// CRLF is reduced to CR, and the last line that is neither an error nor
-						// RUNNING or STOPPED is returned. A one-line reply gives an empty string.
+						// CRLF is reduced to CR, and the last line that is an error or says
+						// RUNNING or STOPPED is returned; a reply without one gives an empty string.
 						strValue = strValue.Replace("\r\n", "\r");
 						if (strValue.Split('\r').Length > 1)
 						{
 							for (int intCount = 0; intCount < strValue.Split('\r').Length; intCount++)
 							{
-								if (!(strValue.Split('\r')[intCount].StartsWith("!") || strValue.Split('\r')[intCount].Contains("RUNNING") || strValue.Split('\r')[intCount].Contains("STOPPED")))
+								if (strValue.Split('\r')[intCount].StartsWith("!") || strValue.Split('\r')[intCount].Contains("RUNNING") || strValue.Split('\r')[intCount].Contains("STOPPED"))
 								{
 									strResult = strValue.Split('\r')[intCount];
 								}

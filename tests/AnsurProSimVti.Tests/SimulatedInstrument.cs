@@ -60,6 +60,38 @@ namespace AnsurProSimVti.Tests
         }
     }
 
+    /// <summary>
+    /// Closes the windows a test left open after 20 s, so a window that does not close fails the
+    /// test instead of hanging it.
+    /// </summary>
+    internal sealed class Watchdog : IDisposable
+    {
+        private readonly Timer _tmr = new Timer();
+        private bool _boolFired;
+
+        public Watchdog()
+        {
+            _tmr.Interval = 20000;
+            _tmr.Tick += (s, e) =>
+            {
+                _tmr.Stop();
+                _boolFired = true;
+                foreach (Form frm in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    frm.Close();
+                }
+            };
+            _tmr.Start();
+        }
+
+        public void Dispose()
+        {
+            _tmr.Stop();
+            _tmr.Dispose();
+            Assert.False(_boolFired, "a window stayed open");
+        }
+    }
+
     /// <summary>Plays the user: acts on a window once it is up, from a timer of the UI thread.</summary>
     internal static class User
     {
@@ -75,7 +107,7 @@ namespace AnsurProSimVti.Tests
                     tmr.Stop();
                     act();
                 }
-                else if (++intTicks > 150)
+                else if (++intTicks > 190)
                 {
                     tmr.Stop();
                 }

@@ -67,6 +67,7 @@ namespace AnsurProSimVti.Tests
         public void RefusedCommandShowsTheErrorAndPutsTheInstrumentInLocal()
         {
             using (SimulatedInstrument sim = new SimulatedInstrument("spo2="))
+            using (new Watchdog())
             {
                 ProSimVti proSim = SimulatedInstrument.Connect();
                 bool boolError = false;
@@ -92,6 +93,7 @@ namespace AnsurProSimVti.Tests
         public void CountdownWindowReturnsTheValuesEntered()
         {
             using (new SimulatedInstrument())
+            using (new Watchdog())
             {
                 ProSimVti proSim = SimulatedInstrument.Connect();
                 proSim.ResourceCommand(210, "A|060|INT|+0.05|OFF|100|ALL|1.00|");
