@@ -127,9 +127,9 @@ namespace AnsurProSimPlugIn
 
         /// <summary>
         /// Binds the panel to the configuration it is given (a ConfigurationData): the IBPConfig
-        /// of its test and the test ID. The controls are filled and set from the stored values
-        /// with booInit set, so no handler stores or reports them; the layout of the test, the
-        /// units and the help text follow.
+        /// of its test and the test ID. The layout of the test is set, then the controls are
+        /// filled and set from the stored values with booInit set, so no handler stores or
+        /// reports them; the units and the help text follow.
         /// </summary>
         void ICustomControl.Initialize(object vInData)
         {
@@ -140,6 +140,9 @@ namespace AnsurProSimPlugIn
                 intTestID = cdConfig.TestID;
                 _ibpcConfiguration = (IBPConfig)cdConfig.ConfigClassData();
                 InitGUI();
+                // The layout of the test comes first: the channel and Swan-Ganz handlers arrange
+                // their groups from it as their lists are set below.
+                DisplayGroupBox();
                 cboPresMeasUnit.SelectedIndex = _ibpcConfiguration.PressureUnitProperty;
                 cboChamber.SelectedIndex = _ibpcConfiguration.ChamberProperty;
                 cboChamber2.SelectedIndex = _ibpcConfiguration.ChamberProperty2;
@@ -148,7 +151,11 @@ namespace AnsurProSimPlugIn
                 if (intTestID == 540)
                 {
                     cboSGChannel.SelectedIndex = _ibpcConfiguration.IBPChannelsProperty;
+                    grpSG.Text = GlobalClasses.Translate("20944::Swan-Ganz - ") + cboSGChannel.Text;
                     cboSwanGanz.SelectedIndex = _ibpcConfiguration.StepProperty;
+                    UpdateChamberInfo();
+                    if (cboSGChamber.Visible && cboSGChamber.Items.Count > _ibpcConfiguration.ChamberProperty)
+                        cboSGChamber.SelectedIndex = _ibpcConfiguration.ChamberProperty;
                 }
                 else
                 {
@@ -165,7 +172,6 @@ namespace AnsurProSimPlugIn
                 chkIndefinite.Checked = _ibpcConfiguration.IndefiniteProperty == 1;
                 UpdateDuration();
                 UpdatePressure();
-                DisplayGroupBox();
                 HelpText.Caption = LanguageConstants.GetHelpText(intTestID);
                 IBPConfiguration_Resize(this, EventArgs.Empty);
             }
