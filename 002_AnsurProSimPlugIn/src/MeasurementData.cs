@@ -551,9 +551,10 @@ namespace AnsurProSimPlugIn
                                 strVal = Convert.ToString(iltVal.get_value(elvHiLo));
                                 strUnit = _strUnit;
                             }
-                            // boolCalculate stays true once set, so after the first calculated
-                            // limit the stated values of later limits are compared too.
-                            if (boolCalculate)
+                            // A stated limit counts when no calculation was asked; boolCalculate
+                            // stays true once set, so after the first calculated limit the stated
+                            // values of later limits are compared too.
+                            if (boolCalculate || !boolCalc)
                             {
                                 // A value is taken the first time, and after that the lower value
                                 // wins for both MIN and MAX, so the MAX branch below only runs

@@ -27,6 +27,11 @@ namespace ansurCore
             get { return _strKey; }
         }
 
+        public string Unit
+        {
+            get { return _strUnit; }
+        }
+
         public void Initialize(string strKey, string strUnit, string strKeySubject, string strOperand)
         {
             _strKey = strKey ?? string.Empty;
