@@ -442,9 +442,6 @@ namespace AnsurProSimPlugIn
                 ixeStatus = null;
 
                 strTag = "ResultItem";
-                // The MTI attribute is always written with the value 1 here, whatever was loaded
-                // or set through the MTIID property.
-                _intMTIID = 1;
                 ixeOut = ixdOwner.createElement(ref strTag);
                 if (_intMTIID > 0)
                 {
