@@ -28,7 +28,7 @@ namespace BraviVan
         private bool _ISProSim8;
         private FTDIDevice ftdiDevice;
         private System.Collections.Generic.List<RCurve> ExistingRCurves = null;
-        private BraviVan.RCurve rTempRCurve = null;
+        private BraviVan.RCurve rTempRCurve;
         private string sFileName = string.Empty;
         private BraviVan.FMessage fmsg = null;
         private int iSelSpO2 = 0;
@@ -153,7 +153,7 @@ namespace BraviVan
                 {
                     foreach (string file in files)
                     {
-                        BraviVan.RCurve curve = null;
+                        BraviVan.RCurve curve = new BraviVan.RCurve();
                         bool loaded = true;
                         System.IO.StreamReader reader = new System.IO.StreamReader(file);
                         try

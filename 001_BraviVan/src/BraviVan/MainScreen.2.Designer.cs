@@ -993,7 +993,10 @@ namespace BraviVan
             // 
             // m_imageListTreeView
             // 
-            this.m_imageListTreeView.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("m_imageListTreeView.ImageStream")));
+            // Mono can't keep an ImageListStreamer in the resources: the nine images (blank
+            // placeholders) are added one by one instead of reading m_imageListTreeView.ImageStream.
+            for (int intImage = 0; intImage < 9; intImage++)
+                this.m_imageListTreeView.Images.Add((System.Drawing.Image)(resources.GetObject("m_imageListTreeView.Image")));
             this.m_imageListTreeView.TransparentColor = System.Drawing.Color.Transparent;
             this.m_imageListTreeView.Images.SetKeyName(0, "");
             this.m_imageListTreeView.Images.SetKeyName(1, "");

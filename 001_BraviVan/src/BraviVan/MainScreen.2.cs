@@ -600,6 +600,113 @@ namespace BraviVan
             }
         }
 
+        /// <summary>
+        /// Connects to the instrument unless it is connected already: over USB first through
+        /// FTDIDevice (which asks which one when it finds several), else over the wireless link
+        /// when the instrument there answers IDENT with PROSIM8. Sets the connection fields and
+        /// the connection icon, shows the "please connect" labels only while nothing is connected,
+        /// and places the icons and refresh links.
+        /// </summary>
+        private void ConnectWithDevice(bool boolProSim8Only)
+        {
+            try
+            {
+                if (!_fProSimConnected)
+                {
+                    _isWireless = false;
+                    _ISProSim8 = false;
+                    if (_ftdiDevice.Connect(boolProSim8Only))
+                    {
+                        _fProSimConnected = true;
+                        _strInstrumentInfo = _ftdiDevice.GetTheSerialNumber;
+                        _ISProSim8 = _strInstrumentInfo.Split('|')[2] == "8";
+                        UsbZigbeeIcon = _strInstrumentInfo.Split('|')[1] == "Z" ? "ZIGBEE" : "USB";
+                    }
+                    else if (_wirelessUtility.ConnectWireless() && _wirelessUtility.ScanPort("IDENT", "PROSIM8", 108, 56, 72, 78, 49))
+                    {
+                        // Drops what is left of the IDENT reply, so that it is not read as the
+                        // reply to a later command.
+                        _wirelessUtility.ReceiveFlushData(300, "IDENT");
+                        _fProSimConnected = _ISProSim8 = _isWireless = true;
+                        UsbZigbeeIcon = "ZIGBEE";
+                    }
+                }
+                lblConnectMsg.Visible = !_fProSimConnected;
+                lblConnectMsg2.Visible = !_fProSimConnected;
+                Refresh_Controls();
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// True when the full ProSim plug-in is installed in the host program, which sits in the
+        /// Ansur folder four levels above this executable (see StartProcess).
+        /// </summary>
+        private bool CheckProSimFullPlugInExists()
+        {
+            try
+            {
+                return File.Exists(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(Application.ExecutablePath)))) + "\\Ansur\\PlugIns\\ProSim\\AnsurProSimPlugIn.dll");
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Shows a modal-looking overlay over this form during blocking instrument work, or
+        /// removes it. Only one overlay exists at a time.
+        /// </summary>
+        private void DisplayHelpWindow(string sHelpText, bool bDisplay)
+        {
+            try
+            {
+                if (bDisplay)
+                {
+                    if (this.fmsg != null)
+                    {
+                        this.fmsg.Dispose();
+                        this.fmsg = null;
+                    }
+                    this.fmsg = new FMessage();
+                    this.fmsg.StartPosition = FormStartPosition.Manual;
+                    Form parent = this;
+                    if (GTranslate2.Translate("22162::Deleting custom autosequences from ProSim 8, please wait...") == sHelpText)
+                    {
+                        this.fmsg.Location = new System.Drawing.Point(parent.Location.X - 10, parent.Location.Y);
+                    }
+                    else
+                    {
+                        this.fmsg.Location = new System.Drawing.Point(parent.Location.X, parent.Location.Y);
+                    }
+                    this.fmsg.HelpMessage = sHelpText;
+                    this.fmsg.Width = base.Width;
+                    this.fmsg.Height = base.Height;
+                    this.fmsg.Left = (base.Left + (base.Width / 2)) - (this.fmsg.Width / 2);
+                    this.fmsg.Top = (base.Top + (base.Height / 2)) - (this.fmsg.Height / 2);
+                    base.TopMost = true;
+                    this.fmsg.TopMost = true;
+                    this.fmsg.ShowInTaskbar = false;
+                    this.fmsg.ShowIcon = false;
+                    this.fmsg.Show();
+                    Application.DoEvents();
+                }
+                else if (this.fmsg != null)
+                {
+                    this.fmsg.Dispose();
+                    this.fmsg = null;
+                    base.TopMost = false;
+                    Application.DoEvents();
+                }
+            }
+            catch
+            {
+            }
+        }
+
         #endregion
 
         #region Start Ansur Process

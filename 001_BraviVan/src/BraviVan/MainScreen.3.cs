@@ -557,6 +557,7 @@ namespace BraviVan
                 tabMFTMiniPulgIn.Enabled = false;
                 btnDownloadAutoSeq.Enabled = false;
                 string selAutoSeqsName = string.Empty;
+                string selAutoSeqName = string.Empty;
                 if (_fProSimConnected && _ISProSim8 && lvwAutoSeqName.CheckedItems.Count > 0)
                 {
                     bool firstCompleted = true;

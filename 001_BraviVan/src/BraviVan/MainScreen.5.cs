@@ -13,8 +13,6 @@ namespace BraviVan
 {
     partial class MainScreen : Form
     {
-        private Button btnUploadPreset;
-
         private void chkSelectAllAutoSeq_CheckedChanged(object sender, EventArgs e)
         {
             try

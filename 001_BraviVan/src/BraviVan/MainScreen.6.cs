@@ -1088,5 +1088,19 @@ namespace BraviVan
                 }
             }
         }// SaveToXML() ends here
+
+        /// <summary>
+        /// Writes one attribute of the element that is open in the writer.
+        /// </summary>
+        private void WriteAtt(System.Xml.XmlWriter xmlWriter, string sName, string sValue)
+        {
+            try
+            {
+                xmlWriter.WriteAttributeString(sName, sValue);
+            }
+            catch (Exception)
+            {
+            }
+        }
     }
 }

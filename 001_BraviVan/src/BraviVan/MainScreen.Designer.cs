@@ -91,6 +91,11 @@ namespace BraviVan
         {
             this.btnUploadRCurve.Enabled = this.txtRCurveFile.Text != string.Empty;
         }
+
+        private void txtUploadPresetFile_TextChanged(object sender, EventArgs e)
+        {
+            this.btnUploadPreset.Enabled = this.txtUploadPresetFile.Text != string.Empty;
+        }
         
         private void btnStart_Click(object sender, EventArgs e)
         {

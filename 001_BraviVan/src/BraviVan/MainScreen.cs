@@ -9,10 +9,10 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Runtime.InteropServices; 
 using System.Threading;
-using DVUtils;
 using CoolPrintPreview;
 using Ansur_Wifi_Utility;
 using AnsurProSimVti;
+using ansurCore;
 namespace BraviVan
 {
     partial class MainScreen : Form
@@ -37,7 +37,7 @@ namespace BraviVan
 
                 if (txtSelFileName.Text.Length == 0)
                 {
-                    MessageBox.Show(DVUtils.GTranslate2.Translate("22017::File name cannot be blank."), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text, MessageBoxButtons.OK,
+                    MessageBox.Show(GTranslate2.Translate("22017::File name cannot be blank."), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text, MessageBoxButtons.OK,
                         MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                     txtSelFileName.Focus();
                     return;
@@ -51,7 +51,7 @@ namespace BraviVan
                 ConnectWithDevice(false);
                 if (_fProSimConnected)
                 {
-                    DisplayHelpWindow(DVUtils.GTranslate2.Translate("22158::Getting test results from ProSim 8, please wait..."),true);
+                    DisplayHelpWindow(GTranslate2.Translate("22158::Getting test results from ProSim 8, please wait..."),true);
 
                     List<byte> bytelist = new List<byte>();
                    if (!_isWireless)
@@ -222,10 +222,10 @@ namespace BraviVan
                             if (item.Contains("$"))
                             {
                                 String nItem = item.Replace('$', ',');
-                                // Assumes each '$' field ends in Environment.NewLine (two
-                                // characters). A field shorter than that throws, and the outer
-                                // catch aborts the save.
-                                nItem = nItem.Substring(0, nItem.Length - Environment.NewLine.Length);
+                                // Assumes each '$' field ends in the CRLF that
+                                // ParseDownloadedData ends each row with. A field shorter than that
+                                // throws, and the outer catch aborts the save.
+                                nItem = nItem.Substring(0, nItem.Length - "\r\n".Length);
                                 String xItem = DQuote.ToString() + nItem + DQuote.ToString() + "\r\n";
                                 recDAta = recDAta.Replace(item, xItem);
                             }
@@ -239,7 +239,7 @@ namespace BraviVan
                             if (File.Exists(storedFilePath))
                             {
                                DisplayHelpWindow(String.Empty, false);
-                              if (DialogResult.Yes == MessageBox.Show(storedFilePath + " " + DVUtils.GTranslate2.Translate("22018:: already exists. Do you want to overwrite?"), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text, MessageBoxButtons.YesNo,
+                              if (DialogResult.Yes == MessageBox.Show(storedFilePath + " " + GTranslate2.Translate("22018:: already exists. Do you want to overwrite?"), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text, MessageBoxButtons.YesNo,
                                                                     MessageBoxIcon.Question, MessageBoxDefaultButton.Button1,
                                                                     MessageBoxOptions.DefaultDesktopOnly))
 
@@ -250,7 +250,7 @@ namespace BraviVan
                                     }
                                     catch
                                     {
-                                        MessageBox.Show(DVUtils.GTranslate2.Translate("22020::Failed to overwrite the file"), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text, MessageBoxButtons.OK,
+                                        MessageBox.Show(GTranslate2.Translate("22020::Failed to overwrite the file"), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text, MessageBoxButtons.OK,
                                                                     MessageBoxIcon.Error, MessageBoxDefaultButton.Button1,
                                                                     MessageBoxOptions.DefaultDesktopOnly);
                                         // Returning here still runs the finally block, so the
@@ -284,7 +284,7 @@ namespace BraviVan
                             sw.Close();
                             DisplayHelpWindow("", false);
 
-                            MessageBox.Show(DVUtils.GTranslate2.Translate("22021::Test results are saved successfully in the path below. Click 'Print' to print the test results.") + Environment.NewLine + storedFilePath, 
+                            MessageBox.Show(GTranslate2.Translate("22021::Test results are saved successfully in the path below. Click 'Print' to print the test results.") + Environment.NewLine + storedFilePath, 
                                 tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, 
                                 MessageBoxOptions.DefaultDesktopOnly);
                             txtSelPrintFileName.Text = storedFilePath;
@@ -299,7 +299,7 @@ namespace BraviVan
                         else
                         {
                             DisplayHelpWindow("", false);
-                            MessageBox.Show(DVUtils.GTranslate2.Translate("22022::Test results are not available in ProSim 8"), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text,
+                            MessageBox.Show(GTranslate2.Translate("22022::Test results are not available in ProSim 8"), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text,
                                MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1,
                                MessageBoxOptions.DefaultDesktopOnly);
                         }
@@ -307,7 +307,7 @@ namespace BraviVan
                     else
                     {
                         DisplayHelpWindow("", false);
-                        MessageBox.Show(DVUtils.GTranslate2.Translate("22022::Test results are not available in ProSim 8"), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text,
+                        MessageBox.Show(GTranslate2.Translate("22022::Test results are not available in ProSim 8"), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text,
                             MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1,
                             MessageBoxOptions.DefaultDesktopOnly);
                     }
@@ -318,7 +318,7 @@ namespace BraviVan
                     // Stays silent when the user cancelled the connection, so a cancel does not
                     // show an "instrument not found" error.
                     if (!_ftdiDevice.IsCanceled)
-                        MessageBox.Show(DVUtils.GTranslate2.Translate("22038::Instrument not found. Please check that ProSim 8 is connected and powered ON."), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text,
+                        MessageBox.Show(GTranslate2.Translate("22038::Instrument not found. Please check that ProSim 8 is connected and powered ON."), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text,
                             MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1,
                             MessageBoxOptions.DefaultDesktopOnly);
                 }
@@ -560,6 +560,7 @@ namespace BraviVan
                 listviewOPID.Items[CurrSel].Checked = false;
                 CurrSel = e.Item.Index;
             }
+            OPIDselect = listviewOPID.CheckedItems.Count > 0;
             FillTestIdListView();
         }
 
@@ -692,7 +693,7 @@ namespace BraviVan
                 tabMFTMiniPulgIn.Enabled = false;
                 btnDeleteData.Enabled = false;
 
-                if (DialogResult.Yes == MessageBox.Show(DVUtils.GTranslate2.Translate("22023::Are you sure you want to delete all test results in ProSim 8?"), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text,
+                if (DialogResult.Yes == MessageBox.Show(GTranslate2.Translate("22023::Are you sure you want to delete all test results in ProSim 8?"), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text,
                                 MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1,
                                 MessageBoxOptions.DefaultDesktopOnly))
                 {
@@ -751,11 +752,11 @@ namespace BraviVan
                                 blnSAVEDUMP = false;
                             }
                         }
-                        // Only the wireless empty case sets blnSAVEDUMP false, so over USB SAVEDEL
-                        // is always sent, even when the dump was empty.
-                        if (ParseDownloadedData(ref bytelist).Length <= 2 && blnSAVEDUMP == false)
+                        // A dump of two characters or fewer (a bare CRLF over USB), or the
+                        // wireless empty case, means there is nothing to delete.
+                        if (ParseDownloadedData(ref bytelist).Length <= 2 || blnSAVEDUMP == false)
                         {
-                            MessageBox.Show(DVUtils.GTranslate2.Translate("22420::Test results are not available to delete"), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text, MessageBoxButtons.OK,
+                            MessageBox.Show(GTranslate2.Translate("22420::Test results are not available to delete"), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text, MessageBoxButtons.OK,
                                    MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                             return;
                         }
@@ -770,14 +771,14 @@ namespace BraviVan
                         else
                             strDelRes = _ftdiDevice.SendData("SAVEDEL" + "\r\n");
                         if (strDelRes)
-                            MessageBox.Show(DVUtils.GTranslate2.Translate("22025::Test results are successfully deleted from ProSim 8"), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text, MessageBoxButtons.OK,
+                            MessageBox.Show(GTranslate2.Translate("22025::Test results are successfully deleted from ProSim 8"), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text, MessageBoxButtons.OK,
                                MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                         else
-                            MessageBox.Show(DVUtils.GTranslate2.Translate("22026::Failed to delete test results from ProSim 8"), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text, MessageBoxButtons.OK,
+                            MessageBox.Show(GTranslate2.Translate("22026::Failed to delete test results from ProSim 8"), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text, MessageBoxButtons.OK,
                               MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                     }
                     else if (!_ftdiDevice.IsCanceled)
-                        MessageBox.Show(DVUtils.GTranslate2.Translate("22038::Instrument not found. Please check that ProSim 8 is connected and powered ON."), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text,
+                        MessageBox.Show(GTranslate2.Translate("22038::Instrument not found. Please check that ProSim 8 is connected and powered ON."), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text,
                             MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1,
                             MessageBoxOptions.DefaultDesktopOnly);
                 }
@@ -931,7 +932,7 @@ namespace BraviVan
                     }
                     else
                     {
-                        MessageBox.Show(txtSelPrintFileName.Text + DVUtils.GTranslate2.Translate("22259:: does not exits"), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text, MessageBoxButtons.OK,
+                        MessageBox.Show(txtSelPrintFileName.Text + GTranslate2.Translate("22259:: does not exits"), tabMFTMiniPulgIn.TabPages[tabMFTMiniPulgIn.SelectedIndex].Text, MessageBoxButtons.OK,
                             MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                     }
 
