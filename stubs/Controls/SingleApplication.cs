@@ -19,7 +19,7 @@ namespace SingleInstance
         {
             if (_fsLock != null)
             {
-                return true;
+                return false;
             }
             Assembly asmEntry = Assembly.GetEntryAssembly();
             string strName = asmEntry != null ? asmEntry.GetName().Name : "SingleApplication";

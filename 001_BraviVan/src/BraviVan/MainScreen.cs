@@ -222,11 +222,12 @@ namespace BraviVan
                             if (item.Contains("$"))
                             {
                                 String nItem = item.Replace('$', ',');
-                                // Assumes each '$' field ends in the CRLF that
-                                // ParseDownloadedData ends each row with. A field shorter than that
-                                // throws, and the outer catch aborts the save.
-                                nItem = nItem.Substring(0, nItem.Length - "\r\n".Length);
-                                String xItem = DQuote.ToString() + nItem + DQuote.ToString() + "\r\n";
+                                // The '$' field ends at the CRLF that ParseDownloadedData ends each
+                                // row with; in a record's last row the item goes on with the next
+                                // record's name, which stays after the quotes. A field without a
+                                // CRLF throws, and the outer catch aborts the save.
+                                int intRowEnd = nItem.IndexOf("\r\n");
+                                String xItem = DQuote.ToString() + nItem.Substring(0, intRowEnd) + DQuote.ToString() + nItem.Substring(intRowEnd);
                                 recDAta = recDAta.Replace(item, xItem);
                             }
 
