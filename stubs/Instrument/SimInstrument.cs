@@ -27,6 +27,7 @@ namespace ProSimSimulator
         private const string ACK = "*", GO_AHEAD = "%";
 
         private const double RELIEF_RAMP = 100.0;   // mmHg per second while pumping up to the relief valve
+        private const int PRESET_LOCATIONS = 10;    // preset locations 01-10, each with its factory preset until one is sent to it
 
         private static readonly Dictionary<string, SimInstrument> _instruments = new Dictionary<string, SimInstrument>();
 
@@ -135,6 +136,10 @@ namespace ProSimSimulator
             _commands["AUTOSEQCONTINUE"] = a => PauseAutoSeq(false);
             _commands["AUTOSEQSTOP"] = a => { _seqRunning = false; return ACK; };
 
+            _commands["PRESETLIST"] = a => PresetList();
+            _commands["GETPRESET"] = a => PresetFile(a) == null || !File.Exists(PresetFile(a)) ? ERR_VALUE : string.Join("\r\n", File.ReadAllLines(PresetFile(a))) + "\r\n" + ACK;
+            _commands["PRESETDEL"] = a => Delete(PresetFile(a));
+
             _commands["QURCURVES"] = a => Files("rcurves").Length.ToString(CultureInfo.InvariantCulture);
             _commands["QURCURVE"] = a => RCurveName(a);
             _commands["RCURVEDELALL"] = a => DeleteAll("rcurves");
@@ -144,14 +149,14 @@ namespace ProSimSimulator
 
             foreach (string strBare in new[] { "IDENT", "CALINFO", "PCAREV", "REMOTE", "LOCAL", "SPO2IDENT", "STVENT", "LKSTAT",
                 "POPSTAT", "PRESSX", "AUTOSEQLIST", "AUTOSEQDELALL", "AUTOSEQSTAT", "AUTOSEQNEXT", "AUTOSEQPREV", "AUTOSEQPAUSE",
-                "AUTOSEQCONTINUE", "AUTOSEQSTOP", "QURCURVES", "RCURVEDELALL", "SAVEDUMP", "SAVEDEL" })
+                "AUTOSEQCONTINUE", "AUTOSEQSTOP", "PRESETLIST", "QURCURVES", "RCURVEDELALL", "SAVEDUMP", "SAVEDEL" })
             {
                 _bare.Add(strBare);
             }
 
             // Uploads: the instrument answers "%", takes the lines up to a blank line, then "*".
             _uploads["AUTOSEQLOAD"] = (a, lines) => Store("autoseq", null, lines, "MFT_AUTOSEQUENCE,", 3, 50);
-            _uploads["PRESETLOAD"] = (a, lines) => Store("presets", a, lines, "MFT_PRESET,", 2, 0);
+            _uploads["PRESETLOAD"] = (a, lines) => Store("presets", Path.GetFileNameWithoutExtension(PresetFile(a)), lines, "MFT_PRESET,", 2, 0);
             _uploads["RCURVELOAD"] = (a, lines) => lines.Count == 3 && lines[2].Split(',').Length == 101 &&
                 lines[2].Split(',').All(s => IsInt(s, 0, 25500)) ? Store("rcurves", null, lines, "MFT_RCURVE,", 3, 20) : ERR_VALUE;
         }
@@ -178,7 +183,7 @@ namespace ProSimSimulator
                 Func<string, List<string>, string> upload;
                 if (_uploads.TryGetValue(strWord, out upload))
                 {
-                    if (strWord == "PRESETLOAD" && !IsInt(strArg, 0, 99))
+                    if (strWord == "PRESETLOAD" && PresetFile(strArg) == null)
                     {
                         return ERR_VALUE;
                     }
@@ -458,6 +463,32 @@ namespace ProSimSimulator
                 return "ON," + Math.Round(Pressure()).ToString(CultureInfo.InvariantCulture);
             }
             return "DONE:" + ReliefPeak.ToString(CultureInfo.InvariantCulture) + "," + _pressureTarget;
+        }
+
+        #endregion
+
+        #region Presets
+
+        /// <summary>presets/NN.txt holds what was sent to location NN; null for no such location.</summary>
+        private string PresetFile(string strLocation)
+        {
+            if (!IsInt(strLocation, 1, PRESET_LOCATIONS))
+            {
+                return null;
+            }
+            return Path.Combine(_dir, "presets", int.Parse(strLocation, CultureInfo.InvariantCulture).ToString("00", CultureInfo.InvariantCulture) + ".txt");
+        }
+
+        /// <summary>"location,name,FACTORY|CUSTOM" for each location, then "*".</summary>
+        private string PresetList()
+        {
+            StringBuilder sbList = new StringBuilder();
+            for (int i = 1; i <= PRESET_LOCATIONS; i++)
+            {
+                string strLocation = i.ToString("00", CultureInfo.InvariantCulture);
+                sbList.Append(strLocation).Append(",Preset ").Append(i).Append(File.Exists(PresetFile(strLocation)) ? ",CUSTOM" : ",FACTORY").Append("\r\n");
+            }
+            return sbList.Append(ACK).ToString();
         }
 
         #endregion

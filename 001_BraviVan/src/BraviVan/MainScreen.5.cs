@@ -727,5 +727,503 @@ namespace BraviVan
             }
         }
 
+        /// <summary>
+        /// Fills the preset list and the preset locations from the instrument (PRESETLIST), when the
+        /// list is empty: one entry per location, the name followed by "*" while the location holds
+        /// its factory preset; the location goes into the item's Tag and the ComboItem's value.
+        /// </summary>
+        private void DownloadPreset()
+        {
+            try
+            {
+                // As with the autosequences, the device is only asked when the view is empty.
+                // Callers clear the list first to force a reload.
+                if (lvwPreset.Items.Count == 0)
+                {
+                    ConnectWithDevice(true);
+                    if (_fProSimConnected && _ISProSim8)
+                    {
+                        DisplayHelpWindow(GTranslate2.Translate("22165::Getting presets from ProSim 8, please wait..."), true);
+                        cboPresetLoc.Items.Clear();
+                        // The reply is "location,name,FACTORY|CUSTOM" per line, then "*".
+                        string[] strLines = SendPresetCommand("PRESETLIST").Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                        foreach (string strLine in strLines)
+                        {
+                            string[] strFields = strLine.Split(',');
+                            if (strFields.Length < 3)
+                            {
+                                continue;
+                            }
+                            ListViewItem itm = new ListViewItem();
+                            itm.Tag = strFields[0].Trim();
+                            itm.Text = strFields[1].Trim();
+                            if (strFields[2].Trim() == "FACTORY")
+                            {
+                                itm.Text = itm.Text + "*";
+                            }
+                            lvwPreset.Items.Add(itm);
+                            cboPresetLoc.Items.Add(new ComboItem(strFields[1].Trim(), strFields[0].Trim()));
+                        }
+                        if (cboPresetLoc.Items.Count > 0)
+                        {
+                            cboPresetLoc.SelectedIndex = 0;
+                        }
+                    }
+                }
+            }
+            catch (Exception) { }
+            finally
+            {
+                chkSelectAllPresets.Visible = lvwPreset.Items.Count > 0;
+                cboPresetLoc.Enabled = cboPresetLoc.Items.Count > 0;
+                if (lvwPreset.CheckedItems.Count == 0)
+                {
+                    btnDownloadPreset.Enabled = false;
+                    DeletePreset.Enabled = false;
+                }
+                DisplayHelpWindow(string.Empty, false);
+            }
+        }
+
+        /// <summary>
+        /// Sends one preset command and returns the reply up to its "*". Over USB what is waiting
+        /// is dropped first and 3 empty reads in a row end the wait; over wireless the command is
+        /// sent up to 3 times.
+        /// </summary>
+        private string SendPresetCommand(string strCommand)
+        {
+            string strReply = string.Empty;
+            int intTries = 0;
+            uint uiRead = 0;
+            if (!_isWireless)
+            {
+                _ftdiDevice.ReadDataInString(out uiRead);
+                if (!_ftdiDevice.SendData(strCommand + FTDIDevice.CR + FTDIDevice.LF))
+                {
+                    return string.Empty;
+                }
+            }
+            while (intTries < 3)
+            {
+                if (_isWireless)
+                {
+                    strReply = _wirelessUtility.SendCommand(strCommand, _delayTime);
+                    intTries++;
+                }
+                else
+                {
+                    strReply += _ftdiDevice.ReadDataInString(out uiRead);
+                    if (uiRead > 0)
+                    {
+                        intTries = 0;
+                    }
+                    else
+                    {
+                        intTries++;
+                        System.Threading.Thread.Sleep(TID_IBP);
+                    }
+                }
+                if (strReply.Contains("*"))
+                {
+                    break;
+                }
+                Application.DoEvents();
+            }
+            return strReply;
+        }
+
+        /// <summary>
+        /// Gets the preset stored in a location (GETPRESET): "MFT_PRESET,&lt;format&gt;", its rows
+        /// and "*". Returns the rows' fields in one list and the format in strHeader, or null when
+        /// the instrument refused or sent no row.
+        /// </summary>
+        private string[] GetPreset(string strLocation, out string strHeader)
+        {
+            strHeader = string.Empty;
+            string strReply = SendPresetCommand("GETPRESET=" + strLocation);
+            if (strReply.StartsWith("!") || !strReply.Contains("*"))
+            {
+                return null;
+            }
+            string[] strRows = strReply.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+            string strData = string.Empty;
+            // Row 0 is the header and the last row the "*"; the rows between hold the settings.
+            for (int intRow = 1; intRow < strRows.Length - 1; intRow++)
+            {
+                strData += strRows[intRow] + ",";
+            }
+            if (strData.Length == 0)
+            {
+                return null;
+            }
+            if (strRows[0].Contains("MFT_PRESET"))
+            {
+                strHeader = strRows[0].Split(',')[1];
+            }
+            return strData.Substring(0, strData.Length - 1).Split(',');
+        }
+
+        /// <summary>
+        /// The preset file for a name given in the file-name dialog, in the library's Presets
+        /// folder; ".ppr" is added unless the name has it.
+        /// </summary>
+        private string GetPresetFileName(string strName)
+        {
+            if (!strName.EndsWith(".ppr", StringComparison.OrdinalIgnoreCase))
+            {
+                strName = strName + ".ppr";
+            }
+            return GetProSimMiniLibraryPath() + @"\Presets\" + strName;
+        }
+
+        private void lnkRefreshPresets_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            lnkRefreshPresets.Enabled = false;
+            tabMFTMiniPulgIn.Enabled = false;
+
+            // The list, the path box and all four connection icons are reset before the presets
+            // are reloaded.
+            lvwPreset.Clear();
+            txtUploadPresetFile.Clear();
+            picbAUSB.Visible = false;
+            picbAZIG.Visible = false;
+            picbpUSB.Visible = false;
+            picbpZIG.Visible = false;
+            DownloadPreset();
+
+            tabMFTMiniPulgIn.Enabled = true;
+            lnkRefreshPresets.Enabled = true;
+        }
+
+        private void SelectAllPresets_CheckedChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                tabMFTMiniPulgIn.Enabled = false;
+
+                // Only the modified presets are checked; factory presets (marked "*") cannot be
+                // selected. When fInit is set, the item handler is the one clearing this box.
+                if (!fInit)
+                {
+                    foreach (ListViewItem lvi in lvwPreset.Items)
+                    {
+                        if (!lvi.Text.EndsWith("*"))
+                        {
+                            lvi.Checked = chkSelectAllPresets.Checked;
+                        }
+                    }
+                }
+            }
+            catch (Exception) { }
+            finally
+            {
+                tabMFTMiniPulgIn.Enabled = true;
+            }
+        }
+
+        private void lvwPreset_ItemChecked(object sender, ItemCheckedEventArgs e)
+        {
+            try
+            {
+                foreach (ListViewItem lvi in lvwPreset.Items)
+                {
+                    lvi.Selected = false;
+                }
+
+                // A factory preset cannot be selected: its check is taken back at once.
+                if (e.Item.Checked && e.Item.Text.EndsWith("*"))
+                {
+                    e.Item.Checked = false;
+                    return;
+                }
+                if (!e.Item.Checked)
+                {
+                    // fInit keeps the select-all handler from unchecking every item.
+                    fInit = true;
+                    chkSelectAllPresets.Checked = false;
+                    fInit = false;
+                }
+
+                // Get and Restore take any number of presets, Modify exactly one.
+                btnDownloadPreset.Enabled = lvwPreset.CheckedItems.Count > 0;
+                DeletePreset.Enabled = lvwPreset.CheckedItems.Count > 0;
+                btnModifyPreset.Enabled = lvwPreset.CheckedItems.Count == 1;
+            }
+            catch (Exception) { }
+        }
+
+        /// <summary>
+        /// Gets the checked presets from ProSim and saves each as a .ppr file under the names the
+        /// file-name dialog gives.
+        /// </summary>
+        private void btnDownloadPreset_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                tabMFTMiniPulgIn.Enabled = false;
+                btnDownloadPreset.Enabled = false;
+                if (_fProSimConnected && _ISProSim8 && lvwPreset.CheckedItems.Count > 0)
+                {
+                    List<string> lstNames = new List<string>();
+                    string[] strFileNames = null;
+                    string strSavedNames = string.Empty;
+                    string strFailedNames = string.Empty;
+                    string strFirstFile = string.Empty;
+                    int intIndex = -1;
+                    foreach (ListViewItem lvi in lvwPreset.CheckedItems)
+                    {
+                        lstNames.Add(lvi.Text);
+                    }
+                    DisplayHelpWindow(GTranslate2.Translate("22165::Getting presets from ProSim 8, please wait..."), true);
+                    foreach (ListViewItem lvi in lvwPreset.CheckedItems)
+                    {
+                        intIndex++;
+                        string strHeader;
+                        string[] strDatas = GetPreset(lvi.Tag.ToString(), out strHeader);
+                        if (strDatas == null)
+                        {
+                            strFailedNames = strFailedNames + lvi.Text + ", ";
+                            continue;
+                        }
+                        // As for the autosequences, the names of all checked presets are asked
+                        // once, after the first one came; cancelling saves nothing.
+                        if (strFileNames == null)
+                        {
+                            AskFileNames askPresetFileForms = new AskFileNames(lstNames, false, 0);
+                            DisplayHelpWindow("", false);
+                            askPresetFileForms.ShowDialog();
+                            if (askPresetFileForms.CancelClicked)
+                            {
+                                askPresetFileForms.Dispose();
+                                return;
+                            }
+                            strFileNames = askPresetFileForms.GetFileNames();
+                            askPresetFileForms.Dispose();
+                            DisplayHelpWindow(GTranslate2.Translate("22165::Getting presets from ProSim 8, please wait..."), true);
+                        }
+                        string strFile = GetPresetFileName(strFileNames[intIndex]);
+                        SaveToXML(strDatas, strFile, strHeader);
+                        if (strFirstFile.Length == 0)
+                        {
+                            strFirstFile = strFile;
+                        }
+                        strSavedNames = strSavedNames + "'" + strFileNames[intIndex] + "', ";
+                    }
+
+                    string message = string.Empty;
+                    MessageBoxIcon icon = MessageBoxIcon.Asterisk;
+                    if (strSavedNames.Length > 0)
+                    {
+                        txtUploadPresetFile.Text = strFirstFile;
+                        txtUploadPresetFile.Select(txtUploadPresetFile.Text.Length, 0);
+                        message = GTranslate2.Translate("22083::Presets") + " " + strSavedNames.Substring(0, strSavedNames.Length - 2) + GTranslate2.Translate("22445:: saved at location ") + GetProSimMiniLibraryPath() + @"\Presets";
+                    }
+                    if (strFailedNames.Length > 0)
+                    {
+                        if (message.Length > 0)
+                        {
+                            message += Environment.NewLine;
+                        }
+                        message = message + GTranslate2.Translate("22426::Failed to get preset from ProSim 8") + " " + strFailedNames.Substring(0, strFailedNames.Length - 2);
+                        icon = MessageBoxIcon.Stop;
+                    }
+                    DisplayHelpWindow("", false);
+                    MessageBox.Show(message, GTranslate2.Translate("22073::Preset"), MessageBoxButtons.OK, icon, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                }
+                else
+                {
+                    DisplayHelpWindow("", false);
+                    if (!_fProSimConnected || !_ISProSim8)
+                    {
+                        MessageBox.Show(GTranslate2.Translate("22007::Instrument not found. Please check that ProSim 8 is connected and powered ON."), GTranslate2.Translate("22073::Preset"), MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                    }
+                    else if (lvwPreset.Items.Count > 0 && lvwPreset.CheckedItems.Count == 0)
+                    {
+                        MessageBox.Show(GTranslate2.Translate("22069::No preset is selected. Please select preset and try again."), GTranslate2.Translate("22073::Preset"), MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                    }
+                }
+            }
+            catch (Exception) { }
+            finally
+            {
+                tabMFTMiniPulgIn.Enabled = true;
+                DisplayHelpWindow("", false);
+                btnDownloadPreset.Enabled = true;
+            }
+        }
+
+        /// <summary>
+        /// Gets the checked preset, saves it as a .ppr file and opens it in the host program's
+        /// preset editor ("/b"), with the device link closed while the host program runs.
+        /// </summary>
+        private void btnModifyPreset_Click(object sender, EventArgs e)
+        {
+            bool _isWirelessModifyPreset = false;
+            try
+            {
+                tabMFTMiniPulgIn.Enabled = false;
+                btnModifyPreset.Enabled = false;
+                if (_fProSimConnected && _ISProSim8 && lvwPreset.CheckedItems.Count == 1)
+                {
+                    ListViewItem lvi = lvwPreset.CheckedItems[0];
+                    DisplayHelpWindow(GTranslate2.Translate("22165::Getting presets from ProSim 8, please wait..."), true);
+                    string strHeader;
+                    string[] strDatas = GetPreset(lvi.Tag.ToString(), out strHeader);
+                    if (strDatas != null)
+                    {
+                        AskFileNames files = new AskFileNames(new List<string> { lvi.Text }, false, 0);
+                        DisplayHelpWindow("", false);
+                        files.ShowDialog();
+                        if (!files.CancelClicked)
+                        {
+                            string strPresetFileName = GetPresetFileName(files.GetFileNames()[0]);
+                            files.Dispose();
+                            SaveToXML(strDatas, strPresetFileName, strHeader);
+                            if (CheckProSimFullPlugInExists())
+                            {
+                                if (!_isWireless)
+                                {
+                                    _ftdiDevice.DisConnect();
+                                }
+                                else
+                                {
+                                    _wirelessUtility.DisconnectWireless();
+                                    _fProSimConnected = _ISProSim8 = false;
+                                }
+                                if (StartProcess("Ansur", "/b", strPresetFileName))
+                                {
+                                    txtUploadPresetFile.Text = strPresetFileName;
+                                    txtUploadPresetFile.Select(txtUploadPresetFile.Text.Length, 0);
+                                }
+                                else
+                                {
+                                    MessageBox.Show(GTranslate2.Translate("22044::ProSim 6/8 Vital Signs Simulator Plug-In not found, please install and try again."), GTranslate2.Translate("22073::Preset"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                                }
+                                DisplayHelpWindow("Please wait...", true);
+                                if (!_isWireless)
+                                {
+                                    _ftdiDevice.Connect(_strInstrumentInfo);
+                                }
+                                else
+                                {
+                                    // As after a wireless autosequence modify: reconnect, then
+                                    // reload the list, which leaves nothing checked.
+                                    _isWirelessModifyPreset = true;
+                                    _isWireless = false;
+                                    if (_wirelessUtility.ConnectWireless())
+                                    {
+                                        ConnectWithDevice(true);
+                                    }
+                                    if (_isWireless)
+                                    {
+                                        lvwPreset.Clear();
+                                        DownloadPreset();
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                MessageBox.Show(GTranslate2.Translate("22044::ProSim 6/8 Vital Signs Simulator Plug-In not found, please install and try again."), GTranslate2.Translate("22073::Preset"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                            }
+                        }
+                        else
+                        {
+                            files.Dispose();
+                        }
+                    }
+                    else
+                    {
+                        MessageBox.Show(GTranslate2.Translate("22426::Failed to get preset from ProSim 8"), GTranslate2.Translate("22073::Preset"), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                    }
+                }
+                else
+                {
+                    DisplayHelpWindow("", false);
+                    if (!_fProSimConnected || !_ISProSim8)
+                    {
+                        MessageBox.Show(GTranslate2.Translate("22007::Instrument not found. Please check that ProSim 8 is connected and powered ON."), GTranslate2.Translate("22073::Preset"), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                    }
+                    else if (lvwPreset.Items.Count > 0 && lvwPreset.CheckedItems.Count == 0)
+                    {
+                        MessageBox.Show(GTranslate2.Translate("22069::No preset is selected. Please select preset and try again."), GTranslate2.Translate("22073::Preset"), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                    }
+                    else if (lvwPreset.Items.Count > 0 && lvwPreset.CheckedItems.Count > 1)
+                    {
+                        MessageBox.Show(GTranslate2.Translate("22088::Please select only one preset for modification"), GTranslate2.Translate("22073::Preset"), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                    }
+                }
+            }
+            catch (Exception) { }
+            finally
+            {
+                tabMFTMiniPulgIn.Enabled = true;
+                DisplayHelpWindow("", false);
+                if (!_isWirelessModifyPreset)
+                {
+                    btnModifyPreset.Enabled = true;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Puts the factory preset back into each checked location (PRESETDEL), after asking, and
+        /// reloads the list.
+        /// </summary>
+        private void DeletePreset_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                tabMFTMiniPulgIn.Enabled = false;
+                if (lvwPreset.Items.Count > 0 && _fProSimConnected && _ISProSim8)
+                {
+                    if (lvwPreset.CheckedItems.Count > 0)
+                    {
+                        if (DialogResult.Yes == MessageBox.Show(GTranslate2.Translate("22070::Are you sure, you want to restore the selected presets in ProSim 8?"), GTranslate2.Translate("22073::Preset"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly))
+                        {
+                            DisplayHelpWindow(GTranslate2.Translate("22164::Restoring presets in ProSim 8, please wait..."), true);
+                            bool boolRestored = true;
+                            foreach (ListViewItem lvi in lvwPreset.CheckedItems)
+                            {
+                                if (!SendPresetCommand("PRESETDEL=" + lvi.Tag.ToString()).Contains("*"))
+                                {
+                                    boolRestored = false;
+                                }
+                            }
+                            // The reloaded list marks the restored locations as factory presets
+                            // again.
+                            lvwPreset.Clear();
+                            DownloadPreset();
+                            DisplayHelpWindow(string.Empty, false);
+                            if (boolRestored)
+                            {
+                                MessageBox.Show(GTranslate2.Translate("22076::Presets are reset successfully in ProSim 8"), GTranslate2.Translate("22073::Preset"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                            }
+                            else
+                            {
+                                MessageBox.Show(GTranslate2.Translate("22078::Failed to reset Presets in ProSim 8. Please try again"), GTranslate2.Translate("22073::Preset"), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                            }
+                        }
+                    }
+                    else
+                    {
+                        MessageBox.Show(GTranslate2.Translate("22072::No preset is selected to restore"), GTranslate2.Translate("22073::Preset"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                    }
+                }
+                else if (!_fProSimConnected || !_ISProSim8)
+                {
+                    MessageBox.Show(GTranslate2.Translate("22007::Instrument not found. Please check that ProSim 8 is connected and powered ON."), GTranslate2.Translate("22073::Preset"), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                }
+            }
+            catch (Exception) { }
+            finally
+            {
+                tabMFTMiniPulgIn.Enabled = true;
+                DisplayHelpWindow(string.Empty, false);
+                foreach (ListViewItem lvi in lvwPreset.CheckedItems)
+                {
+                    lvi.Checked = false;
+                }
+            }
+        }
     }
 }

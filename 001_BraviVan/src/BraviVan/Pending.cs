@@ -1,8 +1,6 @@
 // Compile-level pieces only, so that BraviVan builds before the work that makes them real is done:
-// issue 5 writes the forms AskFileNames and AskRCurvesNames, issue 6 the Presets tab (DownloadPreset
-// and the handlers its designer wires). Each replaces its part of this file with the real code and
-// deletes what is left. Until then the two forms refuse to be made (their callers catch that) and
-// the Presets tab does nothing.
+// issue 5 writes the forms AskFileNames and AskRCurvesNames, replaces this file with the real code
+// and deletes it. Until then the two forms refuse to be made (their callers catch that).
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -32,37 +30,6 @@ namespace BraviVan
         public AskRCurvesNames(List<string> lstCurves)
         {
             throw new NotImplementedException("AskRCurvesNames");
-        }
-    }
-
-    internal partial class MainScreen
-    {
-        private void DownloadPreset()
-        {
-        }
-
-        private void btnModifyPreset_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void lnkRefreshPresets_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
-        {
-        }
-
-        private void SelectAllPresets_CheckedChanged(object sender, EventArgs e)
-        {
-        }
-
-        private void DeletePreset_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void lvwPreset_ItemChecked(object sender, ItemCheckedEventArgs e)
-        {
-        }
-
-        private void btnDownloadPreset_Click(object sender, EventArgs e)
-        {
         }
     }
 }
