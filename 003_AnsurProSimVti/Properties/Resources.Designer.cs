@@ -123,6 +123,11 @@ namespace AnsurProSimVti.Properties
             get { return ResourceManager.GetString("NIBPM_650", resourceCulture); }
         }
 
+        internal static string NIBPZ_651
+        {
+            get { return ResourceManager.GetString("NIBPZ_651", resourceCulture); }
+        }
+
         internal static string SPO2_700
         {
             get { return ResourceManager.GetString("SPO2_700", resourceCulture); }

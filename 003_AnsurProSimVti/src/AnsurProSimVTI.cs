@@ -150,6 +150,10 @@ namespace AnsurProSimVti
                     case 750:
                         {
                             strResData = Properties.Resources.NIBPM_650; break;
+                        }
+                    case 751:
+                        {
+                            strResData = Properties.Resources.NIBPZ_651; break;
                         }//SPO2
                     case 800:
                         {

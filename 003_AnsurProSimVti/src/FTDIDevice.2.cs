@@ -16,9 +16,11 @@ namespace AnsurProSimVti
         public const string LF = "\n";
 
         /// <summary>
-        /// Lists the ProSim instruments found, never null. Each entry is "serial|link|model|": link
-        /// C for a cable, Z for a radio; model is the digit after PROSIM in the IDENT reply, so 8
-        /// for a ProSim 8, and with boolProSim8Only other models are left out. The entries fill
+        /// Lists the ProSim instruments found, never null. Each entry is "serial|link|model|firmware"
+        /// (a radio's without the firmware): link C for a cable, Z for a radio; model is the digit
+        /// after PROSIM in the IDENT reply, so 8 for a ProSim 8, and the firmware the reply's text
+        /// after the comma, which the plug-in records from field 3 of the profile; with
+        /// boolProSim8Only other models are left out. The entries fill
         /// _struiSerialNumbers by port index. When a radio dongle reports several instruments,
         /// each one is listed after the ports, and its node record gets the dongle's port index as
         /// field 5, which Connect(string) opens.
@@ -77,7 +79,8 @@ namespace AnsurProSimVti
                                 }
                                 else
                                 {
-                                    lstSerials[(int)ul] = this._ftdiDeviceList[ul].SerialNumber + "|" + strLink + "|" + strModel + "|";
+                                    lstSerials[(int)ul] = this._ftdiDeviceList[ul].SerialNumber + "|" + strLink + "|" + strModel + "|"
+                                        + (strModelType.Contains(",") ? strModelType.Split(',')[1].Trim() : string.Empty);
                                     lstProSims.Add(lstSerials[(int)ul]);
                                 }
                             }

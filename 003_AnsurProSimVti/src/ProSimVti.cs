@@ -630,7 +630,8 @@ namespace AnsurProSimVti
 														_strRXData = _strRXData.Split(',')[3];
 													}
 
-													_strRXData = _strRXData.Replace(System.Environment.NewLine, String.Empty);
+													// The instrument ends its reply with CR LF (Environment.NewLine is LF alone under Mono).
+													_strRXData = _strRXData.Replace("\r\n", String.Empty);
 
 													if (_intTestID == 750) //NIBP
 													{
@@ -1579,7 +1580,8 @@ namespace AnsurProSimVti
 					}
 					if (_strRXData.StartsWith("DONE") && _strRXData.Split(',').Length > 2)
 					{
-						_strRXData = _strRXData.Split(',')[3];
+						// The leak rate, without the reply's line end.
+						_strRXData = _strRXData.Split(',')[3].Replace("\r\n", String.Empty);
 						if (_taInfo != null)
 						{
 							_taInfo.TestData = true;

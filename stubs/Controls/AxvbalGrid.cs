@@ -1,7 +1,8 @@
 // Stand-in for the ActiveX grid wrapper AxdorneVan.AxvbalGrid (the dorneVan grid control), written as
 // a plain WinForms control because Mono cannot show an AxHost. It has the members the step grid of the
 // driver library and the plug-in's pass/fail view call: it keeps its cells (text, alignment, icon,
-// colours, font, indent, item data), draws them with icons from its ImageList, lets the user select a
+// colours, font, indent, item data), draws them with icons from its ImageList under the column headers
+// given (no header row when none has one), lets the user select a
 // cell and drag a column border, and raises MouseUpEvent, ColumnWidthChanged, RequestEdit and
 // CancelEdit. Rows and columns count from 1; positions from CellBoundary are in twips, as ActiveX
 // controls give them.
@@ -78,6 +79,7 @@ namespace AxdorneVan
         private class Column
         {
             public string Key;
+            public string Header;
             public int Width;
             public string Tag = string.Empty;
         }
@@ -158,6 +160,12 @@ namespace AxdorneVan
             get { return Math.Max(20, Font.Height + 6); }
         }
 
+        /// <summary>The header row above the cells, shown when a column has a header text.</summary>
+        private int HeaderHeight
+        {
+            get { return _lstColumns.Exists(c => c.Header.Length > 0) ? RowHeight : 0; }
+        }
+
         #endregion
 
         #region Columns
@@ -168,6 +176,7 @@ namespace AxdorneVan
         {
             Column col = new Column();
             col.Key = vKey;
+            col.Header = sHeader ?? string.Empty;
             col.Width = lColumnWidth < 0 ? 96 : lColumnWidth;
             _lstColumns.Add(col);
             Repaint();
@@ -314,7 +323,7 @@ namespace AxdorneVan
             {
                 intLeft += _lstColumns[i].Width;
             }
-            return new Rectangle(intLeft, (lRow - 1) * RowHeight, _lstColumns[lCol - 1].Width, RowHeight);
+            return new Rectangle(intLeft, HeaderHeight + (lRow - 1) * RowHeight, _lstColumns[lCol - 1].Width, RowHeight);
         }
 
         #endregion
@@ -349,6 +358,14 @@ namespace AxdorneVan
             ImageList ilImages = ImageList as ImageList;
             using (Pen penLine = new Pen(Color.Silver))
             {
+                for (int intCol = 1, intLeft = 0; HeaderHeight > 0 && intCol <= _lstColumns.Count; intLeft += _lstColumns[intCol - 1].Width, intCol++)
+                {
+                    Rectangle rect = new Rectangle(intLeft, 0, _lstColumns[intCol - 1].Width, HeaderHeight);
+                    e.Graphics.FillRectangle(SystemBrushes.Control, rect);
+                    e.Graphics.DrawRectangle(penLine, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
+                    TextRenderer.DrawText(e.Graphics, _lstColumns[intCol - 1].Header, Font, rect, ForeColor,
+                        TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                }
                 for (int intRow = 1; intRow <= _intRows; intRow++)
                 {
                     for (int intCol = 1; intCol <= _lstColumns.Count; intCol++)
@@ -429,13 +446,13 @@ namespace AxdorneVan
                 _intSizingOldWidth = _lstColumns[_intSizingCol - 1].Width;
                 return;
             }
-            int intRow = e.Y / RowHeight + 1;
+            int intRow = e.Y < HeaderHeight ? 0 : (e.Y - HeaderHeight) / RowHeight + 1;
             int intCol = 0;
             for (int intLeft = 0; intCol < _lstColumns.Count && e.X >= intLeft + _lstColumns[intCol].Width; intCol++)
             {
                 intLeft += _lstColumns[intCol].Width;
             }
-            bool boolInGrid = intRow <= _intRows && intCol < _lstColumns.Count;
+            bool boolInGrid = intRow >= 1 && intRow <= _intRows && intCol < _lstColumns.Count;
             _intSelRow = boolInGrid ? intRow : 0;
             _intSelCol = boolInGrid ? intCol + 1 : 0;
             Repaint();

@@ -46,6 +46,8 @@ namespace ProSimSimulator
         // Pressure port: "" (vented), "PS" (static source), "PST" (leak test), "NIBPPOP" (relief test).
         private string _pressureMode = string.Empty;
         private int _pressureTarget, _leakDuration;
+        // What the manometer read when it was last zeroed (PZERO); PRESSX reads from there.
+        private double _zero;
         private DateTime _pressureStart;
 
         // Running autosequence.
@@ -114,7 +116,8 @@ namespace ProSimSimulator
             _commands["STVENT"] = a => { _pressureMode = string.Empty; return ACK; };
             _commands["LKSTAT"] = a => LeakStatus();
             _commands["POPSTAT"] = a => ReliefStatus();
-            _commands["PRESSX"] = a => ((int)Math.Round(Pressure())).ToString(CultureInfo.InvariantCulture);
+            _commands["PRESSX"] = a => ((int)Math.Round(Pressure() - _zero)).ToString(CultureInfo.InvariantCulture);
+            _commands["PZERO"] = a => (_zero = Pressure()).ToString("0.0", CultureInfo.InvariantCulture);
 
             _commands["RATIO"] = a => SpO2Setting("RATIO", a, 0, 25500, 25);
             _commands["SAT"] = a => SpO2Setting("SAT", a, 0, 100, 1);
@@ -143,7 +146,7 @@ namespace ProSimSimulator
             _commands["SAVEDEL"] = a => { DeleteAll("results"); return null; };
 
             foreach (string strBare in new[] { "IDENT", "CALINFO", "PCAREV", "REMOTE", "LOCAL", "SPO2IDENT", "STVENT", "LKSTAT",
-                "POPSTAT", "PRESSX", "AUTOSEQLIST", "AUTOSEQDELALL", "AUTOSEQSTAT", "AUTOSEQNEXT", "AUTOSEQPREV", "AUTOSEQPAUSE",
+                "POPSTAT", "PRESSX", "PZERO", "AUTOSEQLIST", "AUTOSEQDELALL", "AUTOSEQSTAT", "AUTOSEQNEXT", "AUTOSEQPREV", "AUTOSEQPAUSE",
                 "AUTOSEQCONTINUE", "AUTOSEQSTOP", "QURCURVES", "RCURVEDELALL", "SAVEDUMP", "SAVEDEL" })
             {
                 _bare.Add(strBare);
@@ -537,7 +540,9 @@ namespace ProSimSimulator
             {
                 if (!_seqRepeat)
                 {
+                    // Run past its last step: the status then names the step after it.
                     _seqRunning = false;
+                    _seqStep = intStep;
                     return;
                 }
                 intStep = 1;

@@ -15,7 +15,7 @@ namespace AnsurProSimVti.Tests
                 string strProfile = string.Empty;
                 Assert.True(proSim.Connect(ref strProfile, true));
                 Assert.False(proSim.IsWireless);
-                Assert.Equal("PS8-0042|C|8||0|", strProfile);
+                Assert.Equal("PS8-0042|C|8|2.0.1|0|", strProfile);
                 Assert.Equal("PROSIM8,2.0.1\r\n", proSim.SendCommand("IDENT", 5));
                 proSim.DisConnect();
                 Assert.Equal(string.Empty, proSim.SendCommand("IDENT", 5));
@@ -50,7 +50,7 @@ namespace AnsurProSimVti.Tests
             using (FTDIDevice ftdi = new FTDIDevice())
             {
                 Assert.True(ftdi.Connect(true));
-                Assert.Equal("PS8-0042|C|8|", ftdi.GetTheSerialNumber);
+                Assert.Equal("PS8-0042|C|8|2.0.1", ftdi.GetTheSerialNumber);
                 Assert.Equal("PS8-0042,3,05-Mar-2024,JS\r\n", ftdi.SendReceiveCommand("CALINFO\r\n", 5));
                 Assert.Equal("REV,C\r\n", ftdi.SendReceiveCommand("PCAREV", 3));
             }

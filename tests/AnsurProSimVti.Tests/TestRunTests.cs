@@ -25,7 +25,7 @@ namespace AnsurProSimVti.Tests
             Assert.Equal("SPO2UTYPE=02|TRANS=030.00|RESPS=0|RESPM=OFF|SAT=097|PERF=02.00|AMBM=ON|AMBF=50Hz|NSRA=060",
                 GBFunctions.ResourceCommand(800, "SPO2UTYPE=02|030.00|0@RESPM=OFF|097|02.00|ON@AMBF=50Hz|060|"));
             Assert.Equal("NIBPRUN=FALSE|PRESSX", GBFunctions.ResourceCommand(750, string.Empty));
-            Assert.Equal(string.Empty, GBFunctions.ResourceCommand(751, string.Empty));
+            Assert.Equal("PZERO", GBFunctions.ResourceCommand(751, string.Empty));
         }
 
         [Fact]
