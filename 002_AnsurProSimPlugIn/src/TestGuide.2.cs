@@ -660,7 +660,7 @@ namespace AnsurProSimPlugIn
                     this.axtgCPane.DotNetRtf = false;
                     this.rtbEdit.Visible = false;
                 }
-                this.axtgCPane.Initialize((object) ite, (object) its);
+                this.axtgCPane.Initialize(ite, its);
                 // A placeholder object is given to the pane as ResultView; the real result control
                 // is the .NET one added by Initialize.
                 this.axtgCPane.ResultView = new object();

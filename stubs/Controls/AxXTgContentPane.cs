@@ -52,10 +52,10 @@ namespace AxrenmeLia
 
         public object ResultView { get; set; }
 
-        /// <summary>Takes the element whose procedure the pane shows (ite) and the test run (its).</summary>
-        public void Initialize(object ite, object its)
+        /// <summary>Takes the element whose procedure the pane shows and the test run.</summary>
+        public void Initialize(ITestElement iteOwner, ITestSetup itsSetup)
         {
-            _iteElement = ite as ITestElement;
+            _iteElement = iteOwner;
             _eTab = ETgContentPaneTab.etgProcedureTab;
             Invalidate();
         }

@@ -29,7 +29,6 @@ namespace AnsurProSimPlugIn.Tests
         public readonly string SimFolder = Path.Combine(Path.GetTempPath(), "prosim-guide-" + Guid.NewGuid().ToString("N"));
         public readonly CTestSetupClass Setup = new CTestSetupClass();
         public readonly List<string> Messages = new List<string>();
-        /// <summary>The autosequence stored in the instrument as "00010": one step row per duration.</summary>
         private readonly List<Tuple<string, Func<TestGuide, bool>, Action<TestGuide>>> _lstSteps = new List<Tuple<string, Func<TestGuide, bool>, Action<TestGuide>>>();
         private readonly GAnsurCoreUtils _gcuCore = GlobalData.Core;
         private int _intStep;
@@ -284,7 +283,7 @@ namespace AnsurProSimPlugIn.Tests
         }
 
         /// <summary>A new test with the default standard, running for one second, whose limits
-        /// are set "key:lower:upper".</summary>
+        /// are set "key:lower:upper"; like the host, the run numbers the elements it holds.</summary>
         private static ITestElement Test(int intTestID, params string[] astrLimits)
         {
             ITestElement ite = LifecycleTests.Create(_ipi, intTestID);
@@ -304,8 +303,7 @@ namespace AnsurProSimPlugIn.Tests
             return ite;
         }
 
-        /// <summary>An autosequence group (100) holding the elements; like the host, it numbers
-        /// the elements it holds.</summary>
+        /// <summary>An autosequence group (100) holding the elements.</summary>
         private static ITestElement Autosequence(params ITestElement[] aiteChildren)
         {
             ITestContainer itc = (ITestContainer)LifecycleTests.Create(_ipi, 100);
