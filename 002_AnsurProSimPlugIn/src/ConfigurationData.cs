@@ -881,10 +881,10 @@ namespace AnsurProSimPlugIn
                         else
                         {
                            strParameters += "2|RV|";
-                           // Pulmonary insert systolic is 25 + index (3 gives "028"). Index 5 is
-                           // fixed at "038".
+                           // Pulmonary insert systolic is 25, 26, 28, 29 or 30 for index 0–4, as the
+                           // dialog lists and the report prints them. Index 5 is fixed at "038".
                            if (_ibpcConfig.PressureIndex != 5)
-                              strParameters += (25 + _ibpcConfig.PressureIndex).ToString("D3") + "|000";
+                              strParameters += (25 + _ibpcConfig.PressureIndex + (_ibpcConfig.PressureIndex > 1 ? 1 : 0)).ToString("D3") + "|000";
                            else
                               strParameters += "038|000";
                         }
@@ -2913,11 +2913,11 @@ namespace AnsurProSimPlugIn
             }
             else
             {
-               // The respiration scale works on index - 1. Inputs up to 21 give input × 0.05, so 1
-               // gives "0.05" and 20 gives "1.00". Inputs of 22 and up give 1.0 + (input - 20) ×
-               // 0.25, so 22 gives "1.50".
+               // The respiration scale works on index - 1. Inputs up to 20 give input × 0.05, so 1
+               // gives "0.05" and 20 gives "1.00". Inputs of 21 and up give 1.0 + (input - 20) ×
+               // 0.25, so 21 gives "1.25" and 22 gives "1.50".
                intIndex--;
-               if (intIndex > 20)
+               if (intIndex > 19)
                {
                   strAmplitude = strAmplitude + (1.0f + ((float)(intIndex - 19) * 0.25)).ToString("0.00") + "|";
                }

@@ -569,6 +569,7 @@ namespace AnsurProSimPlugIn
                 chkIndefinite.Checked = _ecgcConfiguration.IndefiniteProperty == 1;
                 DisplayGroupBox();
                 ProSimView();
+                axtgSettings.ShowSettings(_cdConfiguration.TestGuideConfiguration);
                 HelpText.Caption = LanguageConstants.GetHelpText(intTestID);
                 ECGConfiguration_Resize(this, EventArgs.Empty);
             }

@@ -148,6 +148,19 @@ namespace AnsurProSimPlugIn
                 cboChamber2.SelectedIndex = _ibpcConfiguration.ChamberProperty2;
                 cboArtifact.SelectedIndex = _ibpcConfiguration.ArtifactProperty;
                 cboArtifact2.SelectedIndex = _ibpcConfiguration.ArtifactProperty2;
+                if (intTestID == 510)
+                {
+                    // The slider range and artifact unit of each chamber, as its handler sets them
+                    // (UpdateChamber), keeping the stored pressures instead of the chamber presets.
+                    int[] aintPressures = { _ibpcConfiguration.SystolicPressureProperty, _ibpcConfiguration.DiastolicPressurePresProperty,
+                        _ibpcConfiguration.SystolicPressureProperty2, _ibpcConfiguration.DiastolicPressurePresProperty2 };
+                    UpdateChamber(1);
+                    UpdateChamber(2);
+                    _ibpcConfiguration.SystolicPressureProperty = aintPressures[0];
+                    _ibpcConfiguration.DiastolicPressurePresProperty = aintPressures[1];
+                    _ibpcConfiguration.SystolicPressureProperty2 = aintPressures[2];
+                    _ibpcConfiguration.DiastolicPressurePresProperty2 = aintPressures[3];
+                }
                 if (intTestID == 540)
                 {
                     cboSGChannel.SelectedIndex = _ibpcConfiguration.IBPChannelsProperty;
@@ -172,6 +185,7 @@ namespace AnsurProSimPlugIn
                 chkIndefinite.Checked = _ibpcConfiguration.IndefiniteProperty == 1;
                 UpdateDuration();
                 UpdatePressure();
+                axtgSettings.ShowSettings(cdConfig.TestGuideConfiguration);
                 HelpText.Caption = LanguageConstants.GetHelpText(intTestID);
                 IBPConfiguration_Resize(this, EventArgs.Empty);
             }
@@ -1148,7 +1162,8 @@ namespace AnsurProSimPlugIn
                     UpdatePressureUnitData();
                     // Raised after the panel has been redrawn in the new unit and before the host
                     // is sent "Change".
-                    UnitCallBack(this, e);
+                    if (UnitCallBack != null)
+                        UnitCallBack(this, e);
                     GlobalClasses.SendCallBackChange(_icbEvent, "Change");
                 }
             }
@@ -1429,7 +1444,8 @@ namespace AnsurProSimPlugIn
                     // The flag is true only while UnitCallBack runs, and it is cleared before the
                     // host is sent "Change".
                     GlobalData.__strLimitsChanged = true;
-                    UnitCallBack(this, e);
+                    if (UnitCallBack != null)
+                        UnitCallBack(this, e);
                     GlobalData.__strLimitsChanged = false;
 
                     GlobalClasses.SendCallBackChange(_icbEvent, "Change");
@@ -1781,7 +1797,8 @@ namespace AnsurProSimPlugIn
                 // channels and 1 and 2 mean a single channel. Code that reads the property must
                 // know which list set it.
                 _ibpcConfiguration.IBPChannelsProperty = cboSGChannel.SelectedIndex;
-                UnitCallBack(this, e);
+                if (UnitCallBack != null)
+                    UnitCallBack(this, e);
                 GlobalClasses.SendCallBackChange(_icbEvent, "Change");
             }
         }

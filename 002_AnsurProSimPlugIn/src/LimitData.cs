@@ -104,7 +104,7 @@ namespace AnsurProSimPlugIn
                         StoreLimit(isStd, "SPO2", strUnit, string.Empty);
                         break;
                     case 300: //Ventilator
-                        strUnit = GlobalClasses.Translate("20602::Rate");
+                        strUnit = GlobalClasses.Translate("20660::brpm");
                         StoreLimit(isStd, "RATE", strUnit, string.Empty);
                         break;
                     case 210: //Pulse-oximeter external sensor

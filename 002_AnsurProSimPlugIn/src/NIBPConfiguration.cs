@@ -950,8 +950,14 @@ namespace AnsurProSimPlugIn
                 {
                     UpdateComboData();
                     UpdatePatient();
+                    // As the patient handler does: a preset other than Custom locks the sliders.
+                    if (cboPatient.SelectedIndex == 1)
+                        UpdatePresetNeonatal();
+                    else
+                        UpdateAdult();
                 }
                 ProSimView();
+                axtgSettings.ShowSettings(cdConfig.TestGuideConfiguration);
                 HelpText.Caption = LanguageConstants.GetHelpText(intTestID);
                 NIBPConfiguration_Resize(this, EventArgs.Empty);
             }
@@ -1903,7 +1909,8 @@ namespace AnsurProSimPlugIn
                     UpdateComboData();
                     // Notifies UnitCallBack subscribers once the labels, text boxes and preset
                     // lists already show the new unit.
-                    UnitCallBack(this, e);
+                    if (UnitCallBack != null)
+                        UnitCallBack(this, e);
                     GlobalClasses.SendCallBackChange(_icbEvent, "Change");
                 }
             }

@@ -7,15 +7,15 @@ using Microsoft.Win32;
 namespace AnsurProSimPlugIn
 {
     /// <summary>
-    /// Holds the plug-in settings: the config file path, an opaque settings string, and the model
-    /// and pressure indexes used by the dialog.
+    /// Holds the plug-in settings: the config file path, and the model and pressure indexes that
+    /// the dialog edits and the host keeps through get_/set_Settings.
     /// </summary>
     [Serializable()]
     internal class PlugInSetup : AnsurTypeLib.ISetup, IDisposable
     {
         private string _strConfigFile = string.Empty;                       // configuration file for known reference tests
         /// <summary>
-        /// Stored and returned as given; this class never parses it.
+        /// The settings string the host last handed over (set_Settings).
         /// </summary>
         private string _strSettings = string.Empty;
         private bool _boolDispose;
@@ -61,9 +61,13 @@ namespace AnsurProSimPlugIn
             return null;
         }
 
+        /// <summary>
+        /// The preferences the host keeps for the plug-in, as "ProSimModel=n;PressureUnit=n"
+        /// (the names of the registry values RegLoad reads); set_Settings takes them back.
+        /// </summary>
         string AnsurTypeLib.ISetup.get_Settings()
         {
-            return _strSettings;
+            return GlobalClasses.RKEY_MODEL + "=" + iModelIndex + ";" + GlobalClasses.RKEY_PRESSURE_UNIT + "=" + iPressureIndex;
         }
 
         void AnsurTypeLib.ISetup.set_Settings(ref string strValue)
@@ -71,6 +75,16 @@ namespace AnsurProSimPlugIn
             try
             {
                 _strSettings = strValue;
+                foreach (string strPair in strValue.Split(';'))
+                {
+                    string[] astrPair = strPair.Split('=');
+                    if (astrPair.Length != 2)
+                        continue;
+                    if (astrPair[0] == GlobalClasses.RKEY_MODEL)
+                        iModelIndex = Convert.ToInt32(astrPair[1]);
+                    else if (astrPair[0] == GlobalClasses.RKEY_PRESSURE_UNIT)
+                        iPressureIndex = Convert.ToInt32(astrPair[1]);
+                }
             }
             catch (System.Exception ex)
             {

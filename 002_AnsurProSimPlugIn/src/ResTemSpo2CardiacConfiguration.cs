@@ -428,6 +428,7 @@ namespace AnsurProSimPlugIn
                 chkIndefinite.Checked = _rtscConfiguration.IndefiniteProperty == 1;
                 DisplayGroupBox();
                 ProSimView();
+                axtgSettings.ShowSettings(_cdConfiguration.TestGuideConfiguration);
                 HelpText.Caption = LanguageConstants.GetHelpText(intTestID);
                 ResTemSpo2CardiacConfiguration_Resize(this, EventArgs.Empty);
             }

@@ -1,15 +1,20 @@
 // The host's part of running the ProSim plug-in, and no more: it creates ProSimPlugIn, calls
 // IPlugIn.Initialize, prints its identity and test tree, creates a test, opens its configuration
-// dialog, performs it, saves it with its result to XML and loads it back, prints its report, and
-// disposes the plug-in. The host objects it hands over are the stand-ins of stubs/Host.
+// and limit dialogs and its result's comment dialog, prints the commands its settings make,
+// performs it, saves it with its result to XML and loads it back, prints its report, and disposes
+// the plug-in. It opens the plug-in's preferences and keeps the plug-in's settings in a file, as
+// the host keeps them. The host objects it hands over are the stand-ins of stubs/Host.
 //
-//   PlugInHost.exe [--icons] [ID | --load FILE] [--dialog] [--perform] [--save FILE] [--report FILE]
+//   PlugInHost.exe [--icons] [--settings FILE] [--setup] [ID | --load FILE] [--dialog] [--comment]
+//                  [--commands] [--perform] [--save FILE] [--report FILE]
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using ansurCore;
 using AnsurProSimPlugIn;
+using AnsurProSimVti;
 using AnsurTypeLib;
 using Microsoft.Win32;
 
@@ -25,8 +30,9 @@ namespace PlugInHost
         private static int Main(string[] args)
         {
             List<string> lstArgs = new List<string>(args);
-            string strLoad = Option(lstArgs, "--load"), strSave = Option(lstArgs, "--save"), strReport = Option(lstArgs, "--report");
+            string strLoad = Option(lstArgs, "--load"), strSave = Option(lstArgs, "--save"), strReport = Option(lstArgs, "--report"), strSettings = Option(lstArgs, "--settings");
             bool boolIcons = lstArgs.Remove("--icons"), boolDialog = lstArgs.Remove("--dialog"), boolPerform = lstArgs.Remove("--perform");
+            bool boolSetup = lstArgs.Remove("--setup"), boolComment = lstArgs.Remove("--comment"), boolCommands = lstArgs.Remove("--commands");
             int intTestID = lstArgs.Count > 0 ? int.Parse(lstArgs[0]) : -1;
 
             InstallTemplate();
@@ -41,6 +47,14 @@ namespace PlugInHost
                 PrintTree(ipi.Tests, "  ");
             if (boolIcons && ipi.Tests != null)
                 PrintIcons(ipi, ipi.Tests);
+            if (strSettings != null && File.Exists(strSettings))
+            {
+                string strValue = File.ReadAllText(strSettings).Trim();
+                ipi.Setup.set_Settings(ref strValue);
+                Console.WriteLine("Settings from {0}: {1}", strSettings, strValue);
+            }
+            if (boolSetup)
+                OpenSetup(ipi, strSettings);
 
             if (intTestID >= 0 || strLoad != null)
             {
@@ -51,6 +65,10 @@ namespace PlugInHost
                     PrintTest(ite, tsSetup, "");
                     if (boolDialog)
                         OpenDialog(ite);
+                    if (boolComment)
+                        OpenComment(ite);
+                    if (boolCommands)
+                        PrintCommands(ite, "");
                     if (boolPerform)
                         Perform(ite, tsSetup);
                     if (strSave != null)
@@ -220,31 +238,128 @@ namespace PlugInHost
             }
         }
 
-        /// <summary>Docks the test's configuration dialog in a host window, as the host shows it,
-        /// until the window is closed.</summary>
+        /// <summary>Docks the test's configuration dialog and, below it, its limit dialog in a host
+        /// window, as the host shows a test's setup, until the window is closed.</summary>
         private static void OpenDialog(ITestElement ite)
         {
-            IDialog idl = ite.Configuration == null || !ite.Configuration.HasDialog ? null : ite.Configuration.CreateDialog();
-            Console.WriteLine("Configuration dialog: {0}", idl == null ? "none" : "created");
+            IDialog idlConfig = ite.Configuration == null || !ite.Configuration.HasDialog ? null : ite.Configuration.CreateDialog();
+            IDialog idlLimits = ite.Limits == null || !ite.Limits.HasDialog ? null : ite.Limits.CreateDialog();
+            Console.WriteLine("Configuration dialog: {0}; limit dialog: {1}", idlConfig == null ? "none" : "created", idlLimits == null ? "none" : "created");
+            if (idlConfig == null && idlLimits == null)
+                return;
+            ShowDocked("PlugInHost - " + ite.Info.Name, idlConfig, idlLimits);
+            PrintTest(ite, new CTestSetupClass(), "");
+        }
+
+        /// <summary>The comment dialog of the test's result, as the host opens it for a result.</summary>
+        private static void OpenComment(ITestElement ite)
+        {
+            if (ite.Result == null)
+            {
+                Console.WriteLine("Comment dialog: the test has no result");
+                return;
+            }
+            ShowDocked("PlugInHost - comment on " + ite.Info.Name, ite.Result.CreateDialog());
+            Console.WriteLine("Result comment: \"{0}\"", ite.Result.get_Comment());
+        }
+
+        /// <summary>The plug-in's preferences; afterwards its settings are kept in the file, as the
+        /// host keeps them.</summary>
+        private static void OpenSetup(IPlugIn ipi, string strSettings)
+        {
+            IDialog idl = ipi.Setup != null && ipi.Setup.HasDialog ? ipi.Setup.CreateDialog() : null;
+            Console.WriteLine("Preferences dialog: {0}", idl == null ? "none" : "created");
             if (idl == null)
                 return;
-            CCallBackClass cbc = new CCallBackClass();
-            Form frmHost = new Form { Text = "PlugInHost - " + ite.Info.Name, Width = 900, Height = 650 };
+            ShowDocked("PlugInHost - ProSim preferences", idl);
+            string strValue = ipi.Setup.get_Settings();
+            Console.WriteLine("Settings: {0}", strValue);
+            if (strSettings != null)
+            {
+                File.WriteAllText(strSettings, strValue);
+                Console.WriteLine("Settings kept in {0}", strSettings);
+            }
+        }
+
+        /// <summary>Docks the dialogs one under another in a host window (the first one taking
+        /// most of it), with CallBack, Dock, Move and Show, as the host does; Unload when the
+        /// window is closed. Where Dock fails (user32 SetParent is missing on Mono; the dialog
+        /// reports it) the host puts the dialog's control into its pane itself, as SetParent
+        /// would have, and says so.</summary>
+        private static void ShowDocked(string strTitle, params IDialog[] aidl)
+        {
+            List<IDialog> lstDialogs = new List<IDialog>();
+            foreach (IDialog idl in aidl)
+                if (idl != null)
+                    lstDialogs.Add(idl);
+            Form frmHost = new Form { Text = strTitle, Width = 1000, Height = 760, StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) };
             Button btnClose = new Button { Text = "Close", Dock = DockStyle.Bottom };
             btnClose.Click += delegate { frmHost.Close(); };
-            frmHost.Controls.Add(btnClose);
             frmHost.CancelButton = btnClose;
+            List<Panel> lstPanes = new List<Panel>();
+            int intTop = 0, intHeight = frmHost.ClientSize.Height - btnClose.Height;
+            for (int i = 0; i < lstDialogs.Count; i++)
+            {
+                int intPane = i < lstDialogs.Count - 1 ? intHeight * 2 / 3 : intHeight - intTop;
+                Panel pnlPane = new Panel { Bounds = new Rectangle(0, intTop, frmHost.ClientSize.Width, intPane - 4) };
+                frmHost.Controls.Add(pnlPane);
+                lstPanes.Add(pnlPane);
+                intTop += intPane;
+            }
+            frmHost.Controls.Add(btnClose);
+            List<CCallBackClass> lstCallBacks = new List<CCallBackClass>();
             frmHost.Shown += delegate
             {
-                idl.CallBack = cbc;
-                idl.Dock(frmHost.Handle.ToInt32());
-                idl.Move(0, 0, frmHost.ClientSize.Width * 15, (frmHost.ClientSize.Height - btnClose.Height) * 15);
-                idl.Show(1);
+                for (int i = 0; i < lstDialogs.Count; i++)
+                {
+                    IDialog idl = lstDialogs[i];
+                    Panel pnlPane = lstPanes[i];
+                    CCallBackClass cbc = new CCallBackClass();
+                    lstCallBacks.Add(cbc);
+                    idl.CallBack = cbc;
+                    idl.Dock(pnlPane.Handle.ToInt32());
+                    idl.Move(0, 0, pnlPane.Width * 15, pnlPane.Height * 15);
+                    if (!idl.IsDocked)
+                    {
+                        Control ctl = ((Form)idl).Controls["ControlName"];
+                        Console.WriteLine("Dock failed (IsDocked false); the host puts the dialog's {0} into its pane itself", ctl == null ? "control (none found)" : ctl.GetType().Name);
+                        if (ctl != null)
+                        {
+                            pnlPane.Controls.Add(ctl);
+                            ctl.Bounds = pnlPane.ClientRectangle;
+                        }
+                    }
+                    idl.Show(1);
+                }
             };
             Application.Run(frmHost);
-            idl.Unload();
-            Console.WriteLine("Dialog closed; callback events: {0}", cbc.Events.Count == 0 ? "none" : string.Join(", ", cbc.Events));
-            PrintTest(ite, new CTestSetupClass(), "");
+            for (int i = 0; i < lstDialogs.Count; i++)
+            {
+                lstDialogs[i].Unload();
+                if (i < lstCallBacks.Count)
+                    Console.WriteLine("Dialog {0} closed; callback events: {1}", i + 1, lstCallBacks[i].Events.Count == 0 ? "none" : string.Join(", ", lstCallBacks[i].Events));
+            }
+        }
+
+        /// <summary>The parameters ConfigurationData.GenerateCommand makes from the test's settings
+        /// and the instrument commands the driver (GBFunctions.ResourceCommand) makes from them:
+        /// what a run sends.</summary>
+        private static void PrintCommands(ITestElement ite, string strIndent)
+        {
+            if (ite is ITestContainer)
+            {
+                foreach (ITestElement iteChild in (ITestContainer)ite)
+                    PrintCommands(iteChild, strIndent + "  ");
+                return;
+            }
+            ConfigurationData cd = ite.Configuration as ConfigurationData;
+            if (cd == null)
+                return;
+            string strParameters = cd.GenerateCommand();
+            Console.WriteLine("{0}Test {1} parameters: {2}", strIndent, ite.TestID, strParameters);
+            // ProSimVti.RunTest leaves out an item ending in "$" or starting with "#".
+            foreach (string strCommand in GBFunctions.ResourceCommand(ite.TestID, strParameters).Split('|'))
+                Console.WriteLine("{0}  command: {1}{2}", strIndent, strCommand, strCommand.EndsWith("$") || strCommand.StartsWith("#") ? " (not sent)" : "");
         }
 
         private static void Perform(ITestElement ite, CTestSetupClass tsSetup)
