@@ -17,7 +17,7 @@ namespace AnsurProSimPlugIn.Tests
 
         /// <summary>Initializes a plug-in on the template file given (by default the one built
         /// beside the tests), restoring the registry value afterwards.</summary>
-        private static IPlugIn Start(string strTemplate = null)
+        internal static IPlugIn Start(string strTemplate = null)
         {
             GErrorClass.ShowErrors = false;
             object oOld = Registry.GetValue(REG_KEY, "ConfigFile", null);
@@ -45,7 +45,7 @@ namespace AnsurProSimPlugIn.Tests
             return strFile;
         }
 
-        private static ITestElement Create(IPlugIn ipi, int intTestID)
+        internal static ITestElement Create(IPlugIn ipi, int intTestID)
         {
             ITestElement ite = ipi.CreateTest(intTestID);
             string strAlpha = "Ansur", strComplete = "User defined";
@@ -53,7 +53,7 @@ namespace AnsurProSimPlugIn.Tests
             return ite;
         }
 
-        private static ILimit Limit(ITestElement ite, string strKey)
+        internal static ILimit Limit(ITestElement ite, string strKey)
         {
             string strAlpha = string.Empty, strComplete = string.Empty;
             foreach (ILimit ilm in ite.Limits.Standards.get_item(1, ref strAlpha, ref strComplete).Limits)
@@ -96,7 +96,7 @@ namespace AnsurProSimPlugIn.Tests
             return ts;
         }
 
-        private static string SaveXml(ITestElement ite)
+        internal static string SaveXml(ITestElement ite)
         {
             IXmlMetronFile imf = new GMetronXMLClass().CreateMetronFile();
             ((IXmlDocument)imf).documentElement.appendChild(ite.Save((IXmlDocument)imf, 0));
