@@ -96,7 +96,7 @@ namespace AnsurProSimPlugIn.Tests
             return ts;
         }
 
-        private static string SaveXml(ITestElement ite)
+        internal static string SaveXml(ITestElement ite)
         {
             IXmlMetronFile imf = new GMetronXMLClass().CreateMetronFile();
             ((IXmlDocument)imf).documentElement.appendChild(ite.Save((IXmlDocument)imf, 0));
