@@ -26,6 +26,8 @@ namespace ProSimSimulator
         private const string ERR_NO_SPO2 = "!27";   // the SpO2 module is not installed
         private const string ACK = "*", GO_AHEAD = "%";
 
+        private const string FACTORY_AUTOSEQ = "autoseq/factory";   // the built-in autosequences
+
         private const double RELIEF_RAMP = 100.0;   // mmHg per second while pumping up to the relief valve
 
         private static readonly Dictionary<string, SimInstrument> _instruments = new Dictionary<string, SimInstrument>();
@@ -125,7 +127,7 @@ namespace ProSimSimulator
 
             _commands["AUTOSEQLIST"] = a => AutoSeqList();
             _commands["GETAUTOSEQ"] = a => AutoSeqByTag(a) == null ? ERR_VALUE : string.Join("\r\n", File.ReadAllLines(AutoSeqByTag(a))) + "\r\n" + ACK;
-            _commands["AUTOSEQDEL"] = a => Delete(AutoSeqByTag(a));
+            _commands["AUTOSEQDEL"] = a => Delete(IsInt(a, 10, 99999) ? AutoSeqByTag(a) : null);
             _commands["AUTOSEQDELALL"] = a => DeleteAll("autoseq");
             _commands["AUTOSEQSTART"] = StartAutoSeq;
             _commands["AUTOSEQSTAT"] = a => AutoSeqStatus();
@@ -464,10 +466,17 @@ namespace ProSimSimulator
 
         #region Autosequences
 
-        /// <summary>Stored autosequences in order; built-in ones would take tags 0-9, so user ones start at 10.</summary>
+        /// <summary>
+        /// Stored autosequences in order: the built-in ones (autoseq/factory, never deleted) take
+        /// tags 0-9, the user's (autoseq) start at 10.
+        /// </summary>
         private string AutoSeqByTag(string strTag)
         {
-            string[] strFiles = Files("autoseq");
+            string[] strFactory = Files(FACTORY_AUTOSEQ), strFiles = Files("autoseq");
+            if (IsInt(strTag, 0, Math.Min(10, strFactory.Length) - 1))
+            {
+                return strFactory[int.Parse(strTag, CultureInfo.InvariantCulture)];
+            }
             if (!IsInt(strTag, 10, 10 + strFiles.Length - 1))
             {
                 return null;
@@ -478,7 +487,11 @@ namespace ProSimSimulator
         private string AutoSeqList()
         {
             StringBuilder sbList = new StringBuilder();
-            string[] strFiles = Files("autoseq");
+            string[] strFactory = Files(FACTORY_AUTOSEQ), strFiles = Files("autoseq");
+            for (int i = 0; i < Math.Min(10, strFactory.Length); i++)
+            {
+                sbList.Append(i.ToString("00000", CultureInfo.InvariantCulture)).Append(',').Append(File.ReadAllLines(strFactory[i])[1]).Append("\r\n");
+            }
             for (int i = 0; i < strFiles.Length; i++)
             {
                 sbList.Append((10 + i).ToString("00000", CultureInfo.InvariantCulture)).Append(',').Append(File.ReadAllLines(strFiles[i])[1]).Append("\r\n");
