@@ -328,7 +328,9 @@ namespace BraviVan
         {
             try
             {
-                base.Hide();
+                // Ends the dialog hidden, as Hide does; under Mono only this re-enables the window
+                // it was shown over.
+                base.DialogResult = DialogResult.Cancel;
             }
             catch (Exception exception)
             {
@@ -668,11 +670,11 @@ namespace BraviVan
                         System.Threading.Thread.Sleep(500);
                         this.UploadRCurve();
                         done = false;
-                        base.Hide();
+                        base.DialogResult = DialogResult.Cancel;
                         break;
                 }
                 // Only a fully successful connect-and-prepare advances to step 1. Case 1 sets done
-                // to false because the form is hidden instead.
+                // to false because the dialog ends instead.
                 if (done)
                 {
                     this.iStep++;
@@ -1139,8 +1141,7 @@ namespace BraviVan
         }
 
         /// <summary>
-        /// Sends LOCAL when the form really closes. Hide does not raise FormClosing, so Cancel
-        /// leaves the instrument in its current mode.
+        /// Sends LOCAL when the dialog ends, by Cancel or after Send To.
         /// </summary>
         private void CreateRCurve_FormClosing(object sender, FormClosingEventArgs e)
         {

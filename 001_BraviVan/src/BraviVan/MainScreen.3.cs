@@ -488,14 +488,15 @@ namespace BraviVan
                                     } while (true);
 
                                     // LOCAL is sent whether or not the curve was confirmed, before
-                                    // the result is shown.
+                                    // the result is shown. Its "*" is read, so that it is not taken
+                                    // as the end of a later reply.
                                     if (_isWireless == true)
                                     {
                                         _wirelessUtility.SendCommand("LOCAL", _delayTime);
                                     }
                                     else
                                     {
-                                        _ftdiDevice.SendData("LOCAL" + "\r" + "\n");
+                                        _ftdiDevice.SendReceiveCommand("LOCAL" + "\r" + "\n", 1);
                                     }
                                     DisplayHelpWindow("", false);
                                     if (RCurveResp.Contains(@"*"))
@@ -773,8 +774,7 @@ namespace BraviVan
                         listAutoSeqName = listAutoSeqName.Substring(0, listAutoSeqName.Length - 2);
                         string fileNameSum = string.Empty;
                         // Only the first name gets ".pas" appended unconditionally; later names
-                        // are lower-cased and joined with ';' to form the text-box value, e.g.
-                        // "a.pas;b.pas".
+                        // are joined with ';' to form the text-box value, e.g. "a.pas;b.pas".
                         fileNameSum = filePaths[0] + ".pas";
                         selAutoSeqsName = "'" + filePaths[0] + "'";
                         if (filePaths.Length > 1)
@@ -783,7 +783,7 @@ namespace BraviVan
                             {
                                 selAutoSeqsName = selAutoSeqsName + ", '" + filePaths[i] + "'";
                                 filePaths[i] = filePaths[i] + ".pas";
-                                fileNameSum = fileNameSum + ";" + filePaths[i].ToLower();
+                                fileNameSum = fileNameSum + ";" + filePaths[i];
                             }
                         }
                         txtAutoSeq.TextAlign = HorizontalAlignment.Right;

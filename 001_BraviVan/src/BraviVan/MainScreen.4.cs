@@ -385,9 +385,9 @@ namespace BraviVan
                     // For example, "C:\seq\a.pas;b.pas" gives "C:\seq\a.pas" and "C:\seq\b.pas".
                     strFileName = FilePath.Split(';');
                     string strContPath = strFileName[0];
-                    string[] strDirPath = strContPath.Split('\\');
-                    // Rebuilds the first entry's folder with a trailing backslash. The last part
-                    // is the file name, so it is skipped.
+                    string[] strDirPath = strContPath.Split('\\', '/');
+                    // Rebuilds the first entry's folder with a trailing backslash (the file dialog
+                    // may separate with '/'). The last part is the file name, so it is skipped.
                     for (int i = 0; i < strDirPath.Length - 1; i++)
                     {
                         contPath = contPath + strDirPath[i] + '\\';

@@ -10,7 +10,7 @@ namespace BraviVan
         /// <summary>
         /// Parses one saved test-sequence file into comma-separated parameter rows, one row per
         /// step that starts with a PlugIn whose TestID equals TID_AUS, and returns them joined by
-        /// Environment.NewLine. sName receives the Name attribute of the Template element. If the
+        /// CR LF. sName receives the Name attribute of the Template element. If the
         /// reader cannot be created, both the return value and sName are empty. A parse error
         /// part-way through is swallowed, and the rows built so far, plus the row in progress, are
         /// still returned.
@@ -133,8 +133,9 @@ namespace BraviVan
                                                     }
                                                     // Drops the trailing comma left by the loop. For
                                                     // example, "a,b," becomes "a,b" followed by a
-                                                    // newline.
-                                                    result = result.Substring(0, result.Length - 1) + Environment.NewLine;
+                                                    // CR LF, so that UploadAutoSeq's ",Step\r\n" also
+                                                    // matches where Environment.NewLine is "\n".
+                                                    result = result.Substring(0, result.Length - 1) + "\r\n";
                                                 }
                                                 // Must rebuild exactly the same default row as the
                                                 // initial one for the current layout. If it did not,

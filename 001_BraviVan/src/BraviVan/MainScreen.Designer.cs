@@ -671,7 +671,9 @@ namespace BraviVan
             }
             finally
             {
-                this._ftdiDevice.SendData("LOCAL\r\n");
+                // Reads the replies to both LOCALs, so that their "*" is not taken as the end of a
+                // later reply.
+                this._ftdiDevice.SendReceiveCommand("LOCAL\r\n", 1);
                 this.DisplayHelpWindow(string.Empty, false);
             }
         }
