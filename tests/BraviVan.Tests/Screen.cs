@@ -72,13 +72,19 @@ namespace BraviVan.Tests
         /// <summary>Calls a MainScreen method, answering each message box it shows.</summary>
         public object Call(string method, params object[] args)
         {
+            return Answering(() => typeof(MainScreen).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(Form, args));
+        }
+
+        /// <summary>Runs act, answering each message box it shows.</summary>
+        public object Answering(Func<object> act)
+        {
             Timer tmrAnswer = new Timer();
             tmrAnswer.Interval = 100;
             tmrAnswer.Tick += (s, e) => Answer();
             tmrAnswer.Start();
             try
             {
-                return typeof(MainScreen).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(Form, args);
+                return act();
             }
             finally
             {
