@@ -45,7 +45,7 @@ namespace BraviVan.Tests
             screen.Call("llbRefresh_LinkClicked", screen.Form, null);
         }
 
-        private static string Library(Screen screen, string strSub)
+        internal static string Library(Screen screen, string strSub)
         {
             return Path.Combine(((string)screen.Call("GetProSimMiniLibraryPath")).Replace('\\', '/'), strSub);
         }
@@ -77,7 +77,7 @@ namespace BraviVan.Tests
         }
 
         /// <summary>Runs act on the first visible form that opens and isIt picks (the code shows it modally).</summary>
-        private static Timer When(Func<Form, bool> isIt, Action<Form> act)
+        internal static Timer When(Func<Form, bool> isIt, Action<Form> act)
         {
             Timer tmr = new Timer();
             tmr.Interval = 100;
@@ -94,7 +94,7 @@ namespace BraviVan.Tests
             return tmr;
         }
 
-        private static Timer WhenAskFileNames(params string[] names)
+        internal static Timer WhenAskFileNames(params string[] names)
         {
             return When(f => f is AskFileNames, f =>
             {
@@ -427,7 +427,7 @@ namespace BraviVan.Tests
         /// folder levels above it), with the plug-in it checks for; what they were started with is
         /// read from their logs. What this puts there is removed again.
         /// </summary>
-        private sealed class HostPrograms : IDisposable
+        internal sealed class HostPrograms : IDisposable
         {
             private readonly string _strRoot = Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(Application.ExecutablePath))));
             private readonly List<string> _lstMade = new List<string>();

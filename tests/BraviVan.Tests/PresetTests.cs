@@ -9,6 +9,8 @@ namespace BraviVan.Tests
     /// <summary>The Presets tab, against the simulated instrument's ten preset locations.</summary>
     public class PresetTests
     {
+        private static readonly string Unique = Guid.NewGuid().ToString("N").Substring(0, 8);
+
         // A preset row as the instrument keeps it: ECG normal sinus rhythm at the given heart rate.
         private const string Row = "-1,-1,0,0,0,0,-1,-1,-1,-1,-1,-1,-1,-1,-1,-1,-1,-1,-1,0,-1,-1,-1,-1,-1,-1,-1,-1,-1,{0},-9999,-9999," +
             "100,-9999,-9999,-1,-1,-1,-1,-1,-1,-9999,-9999,-9999,-9999,-9999,-9999,-1,-9999,-9999,-9999,-9999,-1,-1,-1,-1,-9999,-9999," +
@@ -108,6 +110,56 @@ namespace BraviVan.Tests
                 Assert.Equal(67, strStored[1].Split(',').Length);
                 Assert.Equal("90", strStored[1].Split(',')[29]);
                 Assert.Equal("Preset 5", screen.Items("lvwPreset")[4]);
+            }
+        }
+
+        [Fact]
+        public void GetFromSavesEachCheckedPresetAsAPprFileThatSendToTakesBack()
+        {
+            using (Screen screen = PresetScreen(3, 5))
+            {
+                screen.Get<ListView>("lvwPreset").Items[2].Checked = true;
+                screen.Get<ListView>("lvwPreset").Items[4].Checked = true;
+                // Location 5 got its factory preset back meanwhile, so the instrument refuses it.
+                File.Delete(PresetFile(screen, 5));
+                string strFile = Path.Combine(AutosequenceRCurveTests.Library(screen, "Presets"), "Got" + Unique + ".ppr");
+                screen.Files.Add(strFile);
+                using (AutosequenceRCurveTests.WhenAskFileNames("Got" + Unique, "Other" + Unique))
+                {
+                    screen.Click("btnDownloadPreset_Click");
+                }
+                Assert.Equal(new[] { "GETPRESET=03", "GETPRESET=05" }, screen.Commands.Skip(2));
+                Assert.Contains("<ECGOptions Patient=\"0\" Axis=\"0\" HeartRate=\"63\"", File.ReadAllText(strFile));
+                Assert.False(File.Exists(strFile.Replace("Got", "Other")));
+                Assert.StartsWith("Presets 'Got" + Unique + "' saved at location ", screen.Messages.Single());
+                Assert.EndsWith("\nFailed to get preset from ProSim 8 Preset 5", screen.Messages.Single());
+
+                // The file is ready to send: to location 7, it holds what location 3 holds.
+                Assert.Equal(strFile, screen.Get<TextBox>("txtUploadPresetFile").Text.Replace('\\', '/'));
+                screen.Get<ComboBox>("cboPresetLoc").SelectedIndex = 6;
+                screen.Click("btnUploadPreset_Click");
+                Assert.Equal(File.ReadAllLines(PresetFile(screen, 3)), File.ReadAllLines(PresetFile(screen, 7)));
+            }
+        }
+
+        [Fact]
+        public void ModifySavesThePresetThenOpensItInTheHostProgram()
+        {
+            using (AutosequenceRCurveTests.HostPrograms host = new AutosequenceRCurveTests.HostPrograms())
+            using (Screen screen = PresetScreen(3))
+            {
+                screen.Get<ListView>("lvwPreset").Items[2].Checked = true;
+                string strFile = Path.Combine(AutosequenceRCurveTests.Library(screen, "Presets"), "Mod" + Unique + ".ppr");
+                screen.Files.Add(strFile);
+                using (AutosequenceRCurveTests.WhenAskFileNames("Mod" + Unique))
+                {
+                    screen.Click("btnModifyPreset_Click");
+                }
+                Assert.Contains("HeartRate=\"63\"", File.ReadAllText(strFile));
+                // Mono hands the host the path split at its spaces and without its backslashes.
+                Assert.Matches(@"^Ansur\.exe \[/b\] \[.*\] \[.*Mod" + Unique + @"\.ppr\]$", host.Started().Single());
+                Assert.Equal(strFile, screen.Get<TextBox>("txtUploadPresetFile").Text.Replace('\\', '/'));
+                Assert.Equal(new[] { "GETPRESET=03" }, screen.Commands.Skip(2));
             }
         }
 
