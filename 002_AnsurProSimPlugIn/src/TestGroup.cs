@@ -674,9 +674,7 @@ namespace AnsurProSimPlugIn
                 {
                     if (this._ctcSuperClass != null)
                     {
-                        // The loop casts every child to TestSingle, so a nested group here throws
-                        // out of Dispose.
-                        foreach (TestSingle testElement in this._ctcSuperClass)
+                        foreach (ITestElement testElement in this._ctcSuperClass)
                         {
                             ((IDisposable)testElement).Dispose();
                         }

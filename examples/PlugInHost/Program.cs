@@ -395,7 +395,7 @@ namespace PlugInHost
         }
 
         /// <summary>A test made anew by the plug-in from the TestID the file names, then loaded
-        /// with the element and its result.</summary>
+        /// with the element and its result (a group's result first).</summary>
         private static ITestElement LoadTest(IPlugIn ipi, string strFile)
         {
             IXmlMetronFile imf = new GMetronXMLClass().CreateMetronFile();
@@ -407,10 +407,12 @@ namespace PlugInHost
             if (ite == null)
                 return null;
             CProgressClass cp = new CProgressClass();
-            ite.Load(ixe, cp);
             strTag = "ResultItem";
             IXmlElement ixeResult = (IXmlElement)ixe.FindFirst(ref strTag, false);
-            if (ixeResult != null)
+            if (ixeResult != null && ite is ITestContainer)
+                ite.Load(ixeResult, cp);
+            ite.Load(ixe, cp);
+            if (ixeResult != null && !(ite is ITestContainer))
                 ite.Load(ixeResult, cp);
             return ite;
         }

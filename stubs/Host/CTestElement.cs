@@ -422,7 +422,8 @@ namespace ansurCore
         }
 
         /// <summary>Creates the child from its ProgID (a class of a loaded assembly that carries
-        /// it), initializes it, loads it and its result, and adds it.</summary>
+        /// it), initializes it, loads it and its result, and adds it. A group's result goes first,
+        /// as loading it gives each of its tests a fresh result.</summary>
         protected override void LoadChild(IXmlElement ixeChild, IProgress iprLog)
         {
             Type tpChild = FindProgId(ixeChild.getAttribute("ProgID"));
@@ -437,10 +438,14 @@ namespace ansurCore
             int.TryParse(ixeChild.getAttribute("TestID"), NumberStyles.Integer, CultureInfo.InvariantCulture, out intTestID);
             int.TryParse(ixeChild.getAttribute("ID"), NumberStyles.Integer, CultureInfo.InvariantCulture, out intID);
             iteChild.Initialize(ref strPlugInID, intTestID, intID);
-            iteChild.Load(ixeChild, iprLog);
             string strTag = TAG_RESULT;
             IXmlElement ixeResult = ixeChild.FindFirst(ref strTag, false) as IXmlElement;
-            if (ixeResult != null)
+            if (ixeResult != null && iteChild is ITestContainer)
+            {
+                iteChild.Load(ixeResult, iprLog);
+            }
+            iteChild.Load(ixeChild, iprLog);
+            if (ixeResult != null && !(iteChild is ITestContainer))
             {
                 iteChild.Load(ixeResult, iprLog);
             }

@@ -258,21 +258,61 @@ namespace AnsurProSimPlugIn.Tests
             string strSaved = SaveXml(ite);
             Assert.Contains("MTI=\"2\"", strSaved);
 
-            IXmlMetronFile imf = new GMetronXMLClass().CreateMetronFile();
-            string strFile = Path.Combine(Path.GetTempPath(), "prosim-save-test.xml");
-            imf.Load(ref strFile);
-            string strTag = "TestElement";
-            IXmlElement ixe = (IXmlElement)((IXmlDocument)imf).documentElement.FindFirst(ref strTag, false);
-            ITestElement iteLoaded = ipi.CreateTest(710);
-            iteLoaded.Load(ixe, null);
-            strTag = "ResultItem";
-            iteLoaded.Load((IXmlElement)ixe.FindFirst(ref strTag, false), null);
-
+            ITestElement iteLoaded = LoadBack(ipi, 710);
             Assert.Equal(strSaved, SaveXml(iteLoaded));
             Assert.Equal(EResultStatus.ersFail, iteLoaded.Result.Status);
             Assert.Equal(2, iteLoaded.Result.MTIID);
             Assert.Equal("92", iteLoaded.Result.get_Measurement("DIST").value);
             Assert.Equal(85f, Limit(iteLoaded, "DIST").get_value(ELimitValueType.ELV_Upper));
+
+            // A group holding a group (100 holding 700) loads back with its tests' results.
+            TestGroup tg = (TestGroup)ipi.CreateTest(100);
+            ((ITestContainer)tg).Add(ipi.CreateTest(700), null, EElementChildRelation.eecrChildOf);
+            tg.CreateResultObject(true);
+            Measure(((ITestContainer)tg).FindElement(720), "4.5");
+            Measure(((ITestContainer)tg).FindElement(730), "165");
+            strSaved = SaveXml(tg);
+            ITestContainer itcLoaded = (ITestContainer)LoadBack(ipi, 100);
+            Assert.Equal(strSaved, SaveXml((ITestElement)itcLoaded));
+            Assert.Equal("4.5", itcLoaded.FindElement(720).Result.get_Measurement("LERA").value);
+            Assert.Equal("165", itcLoaded.FindElement(730).Result.get_Measurement("PRES").value);
+            Assert.NotEqual(EResultStatus.ersNotTested, itcLoaded.FindElement(730).Result.Status);
+            string strReport = Path.Combine(Path.GetTempPath(), "prosim-report-test.txt");
+            ((ITestElement)itcLoaded).PrintReport(new CAnsurReportClass(strReport), new CTestSetupClass());
+            Assert.Contains("Leak Rate |  | 4.5 |", File.ReadAllText(strReport));
+            Assert.Contains("Pressure |  | 165 |", File.ReadAllText(strReport));
+            ((IDisposable)itcLoaded).Dispose();
+        }
+
+        /// <summary>Gives the test of a group a standard and the reading for its first measurement.</summary>
+        private static void Measure(ITestElement ite, string strValue)
+        {
+            string strAlpha = "Ansur", strComplete = "User defined";
+            ite.Limits.CreateStandard(ref strAlpha, ref strComplete);
+            MeasurementData md = (MeasurementData)ite.Result.get_Measurement(1);
+            md.Value = strValue;
+            md.UpdateValue = true;
+            ((ResultData)ite.Result).UpdateStatus(ite, null, false);
+        }
+
+        /// <summary>Loads the file SaveXml wrote into a test made anew, as the host does: a
+        /// group's result before its element, a single test's after.</summary>
+        private static ITestElement LoadBack(IPlugIn ipi, int intTestID)
+        {
+            IXmlMetronFile imf = new GMetronXMLClass().CreateMetronFile();
+            string strFile = Path.Combine(Path.GetTempPath(), "prosim-save-test.xml");
+            imf.Load(ref strFile);
+            string strTag = "TestElement";
+            IXmlElement ixe = (IXmlElement)((IXmlDocument)imf).documentElement.FindFirst(ref strTag, false);
+            strTag = "ResultItem";
+            IXmlElement ixeResult = (IXmlElement)ixe.FindFirst(ref strTag, false);
+            ITestElement iteLoaded = ipi.CreateTest(intTestID);
+            if (iteLoaded is ITestContainer)
+                iteLoaded.Load(ixeResult, null);
+            iteLoaded.Load(ixe, null);
+            if (!(iteLoaded is ITestContainer))
+                iteLoaded.Load(ixeResult, null);
+            return iteLoaded;
         }
 
         [Fact]
