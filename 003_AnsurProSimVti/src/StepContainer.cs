@@ -18,9 +18,10 @@ namespace AnsurProSimVti
         private const string GRD_KEY_FAIL = "FAIL";
         private const string GRD_KEY_EMPTY = "EMPT";
         /// <summary>
-        /// Rows the grid shows (ten rows of 20 pixels); AddStepData fills them from row 1.
+        /// Rows of the grid: AddStepData fills the ten rows shown (20 pixels each) from row 1, and
+        /// OK and Skip read rows 1 to Rows - 1.
         /// </summary>
-        private const int GRD_ROWS = 10;
+        private const int GRD_ROWS = 11;
 
         /// <summary>
         /// Default constructor

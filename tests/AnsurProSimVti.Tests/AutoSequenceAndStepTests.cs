@@ -94,6 +94,16 @@ namespace AnsurProSimVti.Tests
                 User.When(() => User.Find<Button>("btnSkip") != null, () => User.Find<Button>("btnSkip").PerformClick());
                 proSim.DisplayStepContainer(strStep, 3, "Check the monitor", "Sepsis");
                 Assert.Equal("Fail|Fail||", proSim.StepContainerData);
+
+                // Ten values: the reading in the tenth row comes back too.
+                User.When(() => User.Find<Control>("axvgBalGrid") != null, () =>
+                {
+                    Click(User.Find<AxdorneVan.AxvbalGrid>("axvgBalGrid"), 10, 2);
+                    User.Find<TextBox>("txtEdit").Text = "9";
+                    User.Find<Button>("btnOk").PerformClick();
+                });
+                proSim.DisplayStepContainer("a|b|c|d|e|f|g|h|i|j%x|", 4, "Check the monitor", "Sepsis");
+                Assert.Equal("|||||||||9|", proSim.StepContainerData);
                 proSim.DisConnect();
             }
         }

@@ -169,6 +169,13 @@ namespace BraviVan.Tests
                 }
                 // The path box names both files, so that Send To can send them back.
                 Assert.Equal(strFiles[0] + ";" + Path.GetFileName(strFiles[1]), screen.Get<TextBox>("txtAutoSeq").Text.Replace('\\', '/'));
+
+                // A name typed with its extension is saved and named as it is.
+                using (WhenAskFileNames("F0" + Unique + ".pas", "Mine" + Unique))
+                {
+                    screen.Click("DownloadAutoSeq_Click");
+                }
+                Assert.Equal(strFiles[0] + ";" + Path.GetFileName(strFiles[1]), screen.Get<TextBox>("txtAutoSeq").Text.Replace('\\', '/'));
             }
         }
 

@@ -52,6 +52,13 @@ namespace BraviVan.Tests
             {
                 Assert.Equal(new[] { "Test Results" }, screen.TabTexts);
                 Assert.Equal("ProSim 8 Test Results", screen.Form.Text);
+                // The keys of the tabs that are gone leave the window as it is.
+                TabControl tabMain = screen.Form.Controls.OfType<TabControl>().Single();
+                foreach (Keys key in new[] { Keys.A, Keys.P, Keys.R })
+                {
+                    screen.Call("tabMFTMiniPulgIn_KeyDown", tabMain, new KeyEventArgs(Keys.Control | key));
+                }
+                Assert.Equal(0, tabMain.SelectedIndex);
             }
         }
 

@@ -773,16 +773,16 @@ namespace BraviVan
                         // Removes the final ", " left by the list building.
                         listAutoSeqName = listAutoSeqName.Substring(0, listAutoSeqName.Length - 2);
                         string fileNameSum = string.Empty;
-                        // Only the first name gets ".pas" appended unconditionally; later names
-                        // are joined with ';' to form the text-box value, e.g. "a.pas;b.pas".
-                        fileNameSum = filePaths[0] + ".pas";
+                        // Names lacking ".pas" get it, as when saved; later names are joined
+                        // with ';' to form the text-box value, e.g. "a.pas;b.pas".
+                        fileNameSum = filePaths[0].EndsWith(".pas", StringComparison.OrdinalIgnoreCase) ? filePaths[0] : filePaths[0] + ".pas";
                         selAutoSeqsName = "'" + filePaths[0] + "'";
                         if (filePaths.Length > 1)
                         {
                             for (int i = 1; i < filePaths.Length; i++)
                             {
                                 selAutoSeqsName = selAutoSeqsName + ", '" + filePaths[i] + "'";
-                                filePaths[i] = filePaths[i] + ".pas";
+                                if (!filePaths[i].EndsWith(".pas", StringComparison.OrdinalIgnoreCase)) filePaths[i] = filePaths[i] + ".pas";
                                 fileNameSum = fileNameSum + ";" + filePaths[i];
                             }
                         }

@@ -26,17 +26,17 @@ namespace BraviVan
                     this.tabMFTMiniPulgIn.SelectTab(0);
                     e.Handled = true;
                 }
-                else if (e.KeyCode == Keys.A)
+                else if (e.KeyCode == Keys.A && this.tabMFTMiniPulgIn.TabCount > 1)
                 {
                     this.tabMFTMiniPulgIn.SelectTab(1);
                     e.Handled = true;
                 }
-                else if (e.KeyCode == Keys.P)
+                else if (e.KeyCode == Keys.P && this.tabMFTMiniPulgIn.TabCount > 2)
                 {
                     this.tabMFTMiniPulgIn.SelectTab(2);
                     e.Handled = true;
                 }
-                else if (e.KeyCode == Keys.R)
+                else if (e.KeyCode == Keys.R && this.tabMFTMiniPulgIn.TabCount > 3)
                 {
                     this.tabMFTMiniPulgIn.SelectTab(3);
                     e.Handled = true;
