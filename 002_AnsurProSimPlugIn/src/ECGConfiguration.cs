@@ -13,7 +13,7 @@ namespace AnsurProSimPlugIn
     /// the report and Load/Save read; each test shows only its own rows. A change of the
     /// performance wave (220) switches its rate unit between Hz and BPM and raises UnitCallBack.
     /// </summary>
-    public class ECGConfiguration : UserControl, ICustomControl
+    public class ECGConfiguration : SettingRowsPanel, ICustomControl
     {
         /// <summary>
         /// Raised when the performance wave changes, just before the host is sent "Change".
@@ -48,7 +48,6 @@ namespace AnsurProSimPlugIn
         private static readonly int[][] _intProSim6Types = { new int[] { 0, 2 }, new int[] { 0, 8 }, new int[] { 3, 5, 6, 7, 8, 9 }, new int[] { 1, 4 }, null, null };
 
         private GroupBox grpECG;
-        private FlowLayoutPanel flpSettings;
         private GroupBox grpTGSettings;
         private AxansurView.AxXTestGuideSettings axtgSettings;
         private AxansurView.AxXHelpText HelpText;
@@ -58,7 +57,6 @@ namespace AnsurProSimPlugIn
         private NumericUpDown nudHeartRate, nudRateArr, nudDuration;
         private CheckBox chkIndefinite;
         private TextBox txtFixed;
-        private readonly Dictionary<Control, Panel> _dicRows = new Dictionary<Control, Panel>();
 
         #region Initialization
         public ECGConfiguration()
@@ -78,16 +76,11 @@ namespace AnsurProSimPlugIn
         private void InitializeComponent()
         {
             grpECG = new GroupBox();
-            flpSettings = new FlowLayoutPanel();
             grpTGSettings = new GroupBox();
             axtgSettings = new AxansurView.AxXTestGuideSettings();
             HelpText = new AxansurView.AxXHelpText();
             grpECG.Text = "ECG";
             grpECG.SetBounds(0, 0, 420, 400);
-            flpSettings.FlowDirection = FlowDirection.TopDown;
-            flpSettings.WrapContents = false;
-            flpSettings.AutoScroll = true;
-            flpSettings.Dock = DockStyle.Fill;
             grpECG.Controls.Add(flpSettings);
             grpTGSettings.Text = "20384::Test Guide Settings";
             grpTGSettings.SetBounds(425, 0, 180, 400);
@@ -98,7 +91,7 @@ namespace AnsurProSimPlugIn
 
             cboProSimModel = AddCombo("20377::ProSim Model");
             cboPatient = AddCombo("20901::Patient");
-            nudHeartRate = AddNumeric("20601::Heart Rate", 10, 360);
+            nudHeartRate = AddNumeric("20601::Heart Rate", 10, 360, 0);
             cboAxis = AddCombo("20905::Axis");
             cboSTDeviation = AddCombo("20906::ST Deviation");
             cboPerfWave = AddCombo("20910::Wave");
@@ -108,7 +101,7 @@ namespace AnsurProSimPlugIn
             cboType = AddCombo("20342::Type");
             cboPVCRate = AddCombo("20602::Rate");
             cboNoOfPVC = AddCombo("20244::PVCs");
-            nudRateArr = AddNumeric("20602::Rate", 120, 300);
+            nudRateArr = AddNumeric("20602::Rate", 120, 300, 0);
             cboPolyVT = AddCombo("20342::Type");
             cboAtrWidth = AddCombo("20946::Atrial Width");
             cboAtrAmp = AddCombo("20947::Atrial Amplitude");
@@ -126,57 +119,13 @@ namespace AnsurProSimPlugIn
             cboArtifactSize = AddCombo("20903::Artifact Size");
             cboArtifactLead = AddCombo("20902::Artifact Lead");
             cboAmplitude = AddCombo("20907::Amplitude");
-            nudDuration = AddNumeric("20380::Duration", 1, 300);
-            chkIndefinite = new CheckBox();
-            chkIndefinite.Text = "20909::Indefinite";
-            chkIndefinite.CheckedChanged += new EventHandler(Setting_Changed);
-            AddRow(string.Empty, chkIndefinite);
+            nudDuration = AddNumeric("20380::Duration", 1, 300, 0);
+            chkIndefinite = AddCheck("20909::Indefinite");
 
             this.Controls.Add(grpECG);
             this.Controls.Add(grpTGSettings);
             this.Controls.Add(HelpText);
             this.Size = new Size(740, 287);
-        }
-
-        private Panel AddRow(string strLabel, Control ctl)
-        {
-            Panel pnlRow = new Panel();
-            Label lblRow = new Label();
-            pnlRow.Size = new Size(390, 26);
-            lblRow.Text = strLabel;
-            lblRow.SetBounds(0, 4, 170, 20);
-            ctl.SetBounds(175, 0, 200, 22);
-            pnlRow.Controls.Add(lblRow);
-            pnlRow.Controls.Add(ctl);
-            flpSettings.Controls.Add(pnlRow);
-            _dicRows[ctl] = pnlRow;
-            return pnlRow;
-        }
-
-        private ComboBox AddCombo(string strLabel)
-        {
-            ComboBox cbo = new ComboBox();
-            cbo.DropDownStyle = ComboBoxStyle.DropDownList;
-            cbo.SelectedIndexChanged += new EventHandler(Setting_Changed);
-            AddRow(strLabel, cbo);
-            return cbo;
-        }
-
-        private NumericUpDown AddNumeric(string strLabel, int intMin, int intMax)
-        {
-            NumericUpDown nud = new NumericUpDown();
-            nud.Minimum = intMin;
-            nud.Maximum = intMax;
-            nud.ValueChanged += new EventHandler(Setting_Changed);
-            AddRow(strLabel, nud);
-            return nud;
-        }
-
-        private static void Fill(ComboBox cbo, params string[] strItems)
-        {
-            cbo.Items.Clear();
-            foreach (string strItem in strItems)
-                cbo.Items.Add(GlobalClasses.Translate(strItem));
         }
 
         /// <summary>
@@ -241,19 +190,6 @@ namespace AnsurProSimPlugIn
             }
         }
         #endregion
-
-        /// <summary>
-        /// Selects an index if the list has it; otherwise the list is left without a selection.
-        /// </summary>
-        private static void Select(ComboBox cbo, int intIndex)
-        {
-            cbo.SelectedIndex = intIndex >= 0 && intIndex < cbo.Items.Count ? intIndex : -1;
-        }
-
-        private static void SetNumeric(NumericUpDown nud, int intValue)
-        {
-            nud.Value = Math.Max(nud.Minimum, Math.Min(nud.Maximum, intValue));
-        }
 
         /// <summary>
         /// Fills the rate list of the performance wave: Hz for square, sine and triangle, BPM for
@@ -389,12 +325,6 @@ namespace AnsurProSimPlugIn
             }
         }
 
-        private void ShowRows(params Control[] ctls)
-        {
-            foreach (Control ctl in ctls)
-                _dicRows[ctl].Visible = true;
-        }
-
         /// <summary>
         /// The ProSim view of the host runs only the ProSim 8: the model is set to it and locked.
         /// </summary>
@@ -413,7 +343,7 @@ namespace AnsurProSimPlugIn
         /// patient, the wave, the group or the type redoes the rows that depend on it; a new
         /// group or model starts at the first type.
         /// </summary>
-        private void Setting_Changed(object sender, EventArgs e)
+        protected override void Setting_Changed(object sender, EventArgs e)
         {
             try
             {

@@ -14,7 +14,7 @@ namespace AnsurProSimPlugIn
     /// in hundredths (custom transmission, perfusion, SpMet, SpCo, SpHb) are edited as decimals.
     /// Each test shows only its own rows.
     /// </summary>
-    public class ResTemSpo2CardiacConfiguration : UserControl, ICustomControl
+    public class ResTemSpo2CardiacConfiguration : SettingRowsPanel, ICustomControl
     {
         ICallBack _icbEvent = null;
         bool boolLocked;
@@ -27,7 +27,6 @@ namespace AnsurProSimPlugIn
         int intTestID = 0;
 
         private GroupBox grpRTS;
-        private FlowLayoutPanel flpSettings;
         private GroupBox grpTGSettings;
         private AxansurView.AxXTestGuideSettings axtgSettings;
         private AxansurView.AxXHelpText HelpText;
@@ -35,7 +34,6 @@ namespace AnsurProSimPlugIn
         private ComboBox cboWaveCardiac, cboBaseTemp, cboInjectTemp, cboBrand, cboTransmission, cboAmbientLight;
         private NumericUpDown nudRate, nudCurve, nudCustTrans, nudRespiration, nudHeartRate, nudPerfusion, nudSpO2, nudSpMet, nudSpCo, nudSpHb, nudDuration;
         private CheckBox chkApnea, chkIndefinite;
-        private readonly Dictionary<Control, Panel> _dicRows = new Dictionary<Control, Panel>();
 
         #region Initialization
         public ResTemSpo2CardiacConfiguration()
@@ -55,15 +53,10 @@ namespace AnsurProSimPlugIn
         private void InitializeComponent()
         {
             grpRTS = new GroupBox();
-            flpSettings = new FlowLayoutPanel();
             grpTGSettings = new GroupBox();
             axtgSettings = new AxansurView.AxXTestGuideSettings();
             HelpText = new AxansurView.AxXHelpText();
             grpRTS.SetBounds(0, 0, 420, 400);
-            flpSettings.FlowDirection = FlowDirection.TopDown;
-            flpSettings.WrapContents = false;
-            flpSettings.AutoScroll = true;
-            flpSettings.Dock = DockStyle.Fill;
             grpRTS.Controls.Add(flpSettings);
             grpTGSettings.Text = "20384::Test Guide Settings";
             grpTGSettings.SetBounds(425, 0, 180, 400);
@@ -103,58 +96,6 @@ namespace AnsurProSimPlugIn
             this.Controls.Add(grpTGSettings);
             this.Controls.Add(HelpText);
             this.Size = new Size(745, 392);
-        }
-
-        private Panel AddRow(string strLabel, Control ctl)
-        {
-            Panel pnlRow = new Panel();
-            Label lblRow = new Label();
-            pnlRow.Size = new Size(390, 26);
-            lblRow.Text = strLabel;
-            lblRow.SetBounds(0, 4, 170, 20);
-            ctl.SetBounds(175, 0, 200, 22);
-            pnlRow.Controls.Add(lblRow);
-            pnlRow.Controls.Add(ctl);
-            flpSettings.Controls.Add(pnlRow);
-            _dicRows[ctl] = pnlRow;
-            return pnlRow;
-        }
-
-        private ComboBox AddCombo(string strLabel)
-        {
-            ComboBox cbo = new ComboBox();
-            cbo.DropDownStyle = ComboBoxStyle.DropDownList;
-            cbo.SelectedIndexChanged += new EventHandler(Setting_Changed);
-            AddRow(strLabel, cbo);
-            return cbo;
-        }
-
-        private NumericUpDown AddNumeric(string strLabel, decimal decMin, decimal decMax, int intDecimals)
-        {
-            NumericUpDown nud = new NumericUpDown();
-            nud.DecimalPlaces = intDecimals;
-            nud.Increment = intDecimals == 0 ? 1m : 0.01m;
-            nud.Minimum = decMin;
-            nud.Maximum = decMax;
-            nud.ValueChanged += new EventHandler(Setting_Changed);
-            AddRow(strLabel, nud);
-            return nud;
-        }
-
-        private CheckBox AddCheck(string strText)
-        {
-            CheckBox chk = new CheckBox();
-            chk.Text = strText;
-            chk.CheckedChanged += new EventHandler(Setting_Changed);
-            AddRow(string.Empty, chk);
-            return chk;
-        }
-
-        private static void Fill(ComboBox cbo, params string[] strItems)
-        {
-            cbo.Items.Clear();
-            foreach (string strItem in strItems)
-                cbo.Items.Add(GlobalClasses.Translate(strItem));
         }
 
         /// <summary>
@@ -204,19 +145,6 @@ namespace AnsurProSimPlugIn
         #endregion
 
         /// <summary>
-        /// Selects an index if the list has it; otherwise the list is left without a selection.
-        /// </summary>
-        private static void Select(ComboBox cbo, int intIndex)
-        {
-            cbo.SelectedIndex = intIndex >= 0 && intIndex < cbo.Items.Count ? intIndex : -1;
-        }
-
-        private static void SetNumeric(NumericUpDown nud, decimal decValue)
-        {
-            nud.Value = Math.Max(nud.Minimum, Math.Min(nud.Maximum, decValue));
-        }
-
-        /// <summary>
         /// Shows the rows of the test; the curve and the custom transmission only with their
         /// choice, the rate only without apnea.
         /// </summary>
@@ -254,12 +182,6 @@ namespace AnsurProSimPlugIn
             }
         }
 
-        private void ShowRows(params Control[] ctls)
-        {
-            foreach (Control ctl in ctls)
-                _dicRows[ctl].Visible = true;
-        }
-
         /// <summary>
         /// The ProSim view of the host runs only the ProSim 8: the model is set to it and locked.
         /// </summary>
@@ -277,7 +199,7 @@ namespace AnsurProSimPlugIn
         /// Stores the setting that changed and reports "Change"; apnea, the brand, the
         /// transmission and Indefinite redo the rows that depend on them.
         /// </summary>
-        private void Setting_Changed(object sender, EventArgs e)
+        protected override void Setting_Changed(object sender, EventArgs e)
         {
             try
             {
