@@ -412,6 +412,7 @@ namespace BraviVan
                             {
                                 this._fProSimConnected = false;
                                 this._ISProSim8 = false;
+                                this._isWireless = false;
                                 this._fProSimConnected = this.ftdiDevice.Connect(true);
                                 if ((!this._fProSimConnected && this._wirelessUtility.ConnectWireless()) && this._wirelessUtility.ScanPort("IDENT", "PROSIM8", 0x6c, 0x38, 0x48, 0x4e, 0x31))
                                 {
@@ -1842,6 +1843,7 @@ namespace BraviVan
             }
             catch (Exception exception)
             {
+                MessageBox.Show(exception.Message, GTranslate2.Translate("22003::R-Curve"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -1883,6 +1885,7 @@ namespace BraviVan
                         if (this._isWireless)
                         {
                             strDataFromInst = this._wirelessUtility.SendCommand("RCURVELOAD");
+                            noResTimeout++;
                         }
                         else
                         {
@@ -1911,6 +1914,10 @@ namespace BraviVan
                             {
                                 break;
                             }
+                        }
+                        else if (noResTimeout >= 3)
+                        {
+                            break;
                         }
                         Application.DoEvents();
                     }
