@@ -261,8 +261,8 @@ namespace AnsurProSimPlugIn
                     + exc.Source + Environment.NewLine
                     + exc.StackTrace);
             }
-            // An empty string is returned only when translation throws.
-            return string.Empty;
+            // The text as given is returned only when translation throws.
+            return strName;
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace AnsurProSimVti
         public const string PLUGIN_ID = "ProSim";
         #region Translation
         /// <summary>
-        /// Returns an empty string when translation throws, so callers must accept an empty text.
+        /// Returns the text as given when translation throws.
         /// </summary>
         internal static string Translate(string strName, params object[] objArguments)
         {
@@ -31,7 +31,7 @@ namespace AnsurProSimVti
                 return GlobalData.Translator.Translate(ref strPluginId, ref strName, ref obj);
             }
             catch (Exception) { }
-            return string.Empty;
+            return strName;
         }
 
         /// <summary>

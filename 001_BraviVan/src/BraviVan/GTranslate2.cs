@@ -19,11 +19,11 @@ namespace BraviVan
                 string pluginID = PLUGIN_ID;
                 object[] oTranslate = new object[] { };
                 // The ID is copied into a local because a const cannot be passed by ref. If the
-                // translator throws, the caller gets an empty string.
+                // translator throws, the caller gets the original text back.
                 string strRet = Translator.Translate(ref pluginID, ref strName, ref oTranslate);
                 return strRet;
             }
-            catch (Exception ex) { return String.Empty; }
+            catch (Exception ex) { return strName; }
         }
 
         /// <summary>
