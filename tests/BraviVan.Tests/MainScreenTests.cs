@@ -97,10 +97,11 @@ namespace BraviVan.Tests
             using (Screen screen = new Screen())
             {
                 string strCsv = Path.Combine(screen.SimFolder, "results.csv");
-                File.WriteAllText(strCsv, "ProSim Model :,PROSIM8,,05-Mar-2024\r\nCalibration Date :,01-Jan-2024\r\n\r\n" +
+                Func<string, string> Results = strRows => "ProSim Model :,PROSIM8,,05-Mar-2024\r\nCalibration Date :,01-Jan-2024\r\n\r\n" +
                     "Monitor A,,,,PASS\r\n,Date and Time,,2024-03-05\r\n,Test ID,,T1\r\n,Operator,,JSMITH\r\n,ECG,Heart rate,60 BPM\r\n" +
-                    "Monitor B,,,,PASS\r\n,Date and Time,,2024-03-06\r\n,Test ID,,T1\r\n,Operator,,AKOWALSKI\r\n,ECG,Heart rate,80 BPM\r\n" +
-                    "Monitor B,,,,FAIL\r\n,Date and Time,,2024-03-07\r\n,Test ID,,T3\r\n,Operator,,AKOWALSKI\r\n,IBP,Static,100 mmHg\r\n");
+                    "Monitor B,,,,PASS\r\n,Date and Time,,2024-03-06\r\n,Test ID,,T1\r\n,Operator,,AKOWALSKI\r\n" + strRows +
+                    "Monitor B,,,,FAIL\r\n,Date and Time,,2024-03-07\r\n,Test ID,,T3\r\n,Operator,,AKOWALSKI\r\n" + strRows.Replace("ECG,Heart rate", "IBP,Static");
+                File.WriteAllText(strCsv, Results(",ECG,Heart rate,80 BPM\r\n"));
                 // What "..." does once the file is chosen.
                 screen.Get<TextBox>("txtSelPrintFileName").Text = strCsv;
                 screen.Call("operator_test_IDS");
@@ -117,6 +118,10 @@ namespace BraviVan.Tests
                     screen.Get<TextBox>("TxtPrintTitle").Text = "Acme Biomed Lab";
                     screen.Click("Print_Click");
                     Assert.Equal("Acme Biomed Lab", screen.Call("ReadReportHeader"));
+
+                    // Two records of 100 rows each: each goes on over the next page.
+                    File.WriteAllText(strCsv, Results(string.Concat(Enumerable.Range(1, 100).Select(i => ",ECG,Heart rate," + i + " BPM\r\n"))));
+                    screen.Click("Print_Click");
                 }
                 finally
                 {
@@ -131,9 +136,17 @@ namespace BraviVan.Tests
                 }
                 // Records 2 and 3 of the file, each drawn under a line across the page.
                 Assert.Equal(new[] { "2", "3" }, screen.Get<ArrayList>("selectedTestIndex").Cast<string>());
-                Bitmap bmpPage = Assert.Single(screen.PreviewPages);
-                Assert.Equal(2, Enumerable.Range(0, bmpPage.Height).Count(y => Enumerable.Range(150, 550).All(x => bmpPage.GetPixel(x, y).GetBrightness() < 0.5f)));
+                Func<Bitmap, int[]> Rules = bmp => Enumerable.Range(0, bmp.Height).Where(y => Enumerable.Range(150, 550).All(x => bmp.GetPixel(x, y).GetBrightness() < 0.5f)).ToArray();
+                Bitmap bmpPage = screen.PreviewPages[0];
+                Assert.Equal(2, Rules(bmpPage).Length);
                 Assert.True(Enumerable.Range(0, 60).Any(y => bmpPage.GetPixel(bmpPage.Width / 2, y).GetBrightness() < 0.5f), "title");
+
+                // The second record starts below the rest of the first, and the pages after hold
+                // the rest of the second.
+                int[][] aRules = screen.PreviewPages.Skip(1).Select(Rules).ToArray();
+                Assert.Single(aRules[0]);
+                Assert.InRange(Assert.Single(aRules[1]), 300, 900);
+                Assert.True(aRules.Length > 2 && aRules.Skip(2).All(r => r.Length == 0));
             }
         }
 

@@ -270,10 +270,9 @@ namespace BraviVan
 
                     if (blnReadATime == true)
                     {
-                        // 68 lines is the body capacity used here for a full page, counted
-                        // independently of LinesPerPage. The "Continued" note is left off after
-                        // the last selected test.
-                        if (Count >= 68)
+                        // A page is full once LinesPerPage body lines are used. The "Continued"
+                        // note is left off after the last selected test.
+                        if (Count >= LinesPerPage)
                             if (intSequence != selectedTestIndex.Count - 1)
                             {
                                 YPosition = ty + Count * printFont.GetHeight(e.Graphics);
@@ -287,11 +286,10 @@ namespace BraviVan
                                 }
                             }
 
-                        // Moves to the next selected test and asks for another page; otherwise
-                        // printing ends after this pass.
-                        if ((Count >= 68) && (intSequence != selectedTestIndex.Count - 1))
+                        // A full page asks for another, which carries on with the same selected
+                        // test; printing ends when the last one was read to the end.
+                        if (Count >= LinesPerPage)
                         {
-                            intSequence++;
                             e.HasMorePages = true;
                             break;
                         }
@@ -302,7 +300,7 @@ namespace BraviVan
 
                 // Display , in csv file to test record lenght
                 //ref 3752
-                if ((_intTestIndex > 0) && (intSequence >= (selectedTestIndex.Count - 1)) && (boolStartData == false))
+                if ((_intTestIndex > 0) && (intSequence >= (selectedTestIndex.Count - 1)) && (boolStartData == false) && !e.HasMorePages)
                 {
                     Count = Count + 3;
                     YPosition = ty + Count * printFont.GetHeight(e.Graphics);
@@ -871,6 +869,7 @@ namespace BraviVan
             }
             catch (Exception)
             {
+                fUpdate = false;
             }
             finally
             {
