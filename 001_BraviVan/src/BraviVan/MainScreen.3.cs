@@ -375,11 +375,12 @@ namespace BraviVan
                                 do
                                 {
                                     uint bytesTxed = 0;
-                                    // Over Wi-Fi each pass resends the command with no retry
-                                    // limit, so the loop only leaves when the reply contains '%'.
+                                    // Over Wi-Fi each pass resends the command and counts
+                                    // towards the limit of three passes.
                                     if (_isWireless == true)
                                     {
                                         RCurveResp += _wirelessUtility.SendCommand("RCURVELOAD", _delayTime);
+                                        i = i + 1;
                                     }
                                     else
                                     {
@@ -400,9 +401,9 @@ namespace BraviVan
                                             Thread.Sleep(100);
                                         }
 
-                                        if (i >= 3)
-                                            break;
                                     }
+                                    if (i >= 3)
+                                        break;
                                     // Keeps the window responsive while polling the device on the
                                     // UI thread.
                                     Application.DoEvents();
@@ -689,9 +690,10 @@ namespace BraviVan
                                             }
                                         }
                                         // Drops the trailing separator added after the last row.
-                                        // Unlike the later items, this runs even when no row was
-                                        // kept, in which case Substring(0, -1) throws and the
-                                        // outer catch ends the whole download silently.
+                                        // As for the later items, the item is saved only if at
+                                        // least one data row was kept.
+                                        if (autoSeqData.Length > 0)
+                                        {
                                         autoSeqData = autoSeqData.Substring(0, autoSeqData.Length - 1);
                                         AutoSeqData = autoSeqData.Split(new char[1] { ',' });
                                         if (SplitRespData[0] != null && SplitRespData[0].Contains("MFT_AUTOSEQUENCE"))
@@ -708,6 +710,7 @@ namespace BraviVan
                                         else
                                         {
                                             SaveToXML(AutoSeqData, GetProSimMiniLibraryPath() + @"\Autosequence\" + filePaths[plistIndex] + ".pas", fileName);
+                                        }
                                         }
                                     }
                                     else
