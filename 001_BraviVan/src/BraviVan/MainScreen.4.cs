@@ -76,8 +76,8 @@ namespace BraviVan
 
                 if (_fProSimConnected && _ISProSim8)
                 {
-                    // Files go one at a time, in the order given. The first failure returns at
-                    // once, so later files are never sent.
+                    // Files go one at a time, in the order given. The first failure ends the loop
+                    // at once, so later files are never sent.
                     for (int lAutoSeqIndex = 0; lAutoSeqIndex < msFileName.Length; lAutoSeqIndex++)
                     {
                         int iFileIndex = lAutoSeqIndex + 1;
@@ -173,7 +173,7 @@ namespace BraviVan
                         }
 
                         // No "%" after the tries means the device never accepted the load command.
-                        // The file is marked "NoData" and the method returns without a message.
+                        // The file is marked "NoData" and the loop ends, so the summary reports it.
                         if (strResult.Contains("%"))
                         {
                             msDataAvailability[lAutoSeqIndex] = "ContainsData".ToString();
@@ -280,13 +280,13 @@ namespace BraviVan
                                 // The whole upload stops at the first file the device does not
                                 // confirm. Files already stored stay on the device.
                                 msUploadStatus[lAutoSeqIndex] = "Fail".ToString();
-                                return;
+                                break;
                             }
                         }
                         else
                         {
                             msDataAvailability[lAutoSeqIndex] = "NoData".ToString();
-                            return;
+                            break;
                         }
                     }
 
