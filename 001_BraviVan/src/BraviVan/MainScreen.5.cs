@@ -516,13 +516,14 @@ namespace BraviVan
                     string responseScript = string.Empty;
                     // The device signals readiness for preset data with '%'. Over USB, 3
                     // consecutive empty reads with a TID_IBP pause each end the wait. The wireless
-                    // branch has no attempt counter here and keeps resending until '%' appears.
+                    // branch resends the command and gives up after 3 attempts.
                     while (true)
                     {
                         uint dwReadCount = 0;
                         if (_isWireless)
                         {
                             responseScript = _wirelessUtility.SendCommand("PRESETLOAD=" + ((ComboItem)cboPresetLoc.SelectedItem).Value, _delayTime);
+                            waitForResponseScriptTimeout++;
 
                         }
                         else
@@ -552,6 +553,10 @@ namespace BraviVan
                                     break;
                                 }
                             }
+                            else if (waitForResponseScriptTimeout >= 3)
+                            {
+                                break;
+                            }
                         }
                         Application.DoEvents();
                     }
@@ -575,8 +580,8 @@ namespace BraviVan
 
                         // Completion is signalled with '*'. Over USB, an empty read waits 1000 ms
                         // and 3 empty reads in a row give up. Wireless resends the data with a
-                        // 1000 ms timeout and counts each send, but it is not limited by that
-                        // counter.
+                        // 1000 ms timeout and counts each send, and gives up after 3
+                        // sends.
                         while (true)
                         {
                             uint dwReadCount = 0;
@@ -610,6 +615,10 @@ namespace BraviVan
                                     {
                                         break;
                                     }
+                                }
+                                else if (waitForResponseScriptTimeout >= 3)
+                                {
+                                    break;
                                 }
                             }
                             Application.DoEvents();
