@@ -959,8 +959,8 @@ namespace BraviVan
                         WriteAtt(xmlFile, XTAG_SYSPRES, sFileContents[AfterPrePRJ + 48]);
                         WriteAtt(xmlFile, XTAG_DIAPRES, sFileContents[AfterPrePRJ + 49]);
 
-                        // The NIBP arrhythmia code comes from the ECG waveform id and field 21. Id
-                        // 6 with type 0 gives 3, and with type 3 gives 4. Id 7 with type 0 gives
+                        // The NIBP arrhythmia code comes from the ECG waveform id and field 21 or 22. Id
+                        // 6 with type 0 gives 3, and with type 3 gives 4. Id 7 with sinus type 0 gives
                         // 1, and with type 2 gives 2. Every other case gives 0.
                         if ((Convert.ToInt32(sFileContents[AfterPrePRJ + 19]) == 6))
                         {
@@ -979,11 +979,11 @@ namespace BraviVan
                         }
                         else if ((Convert.ToInt32(sFileContents[AfterPrePRJ + 19]) == 7))
                         {
-                            if ((Convert.ToInt32(sFileContents[AfterPrePRJ + 21]) == 0))
+                            if ((Convert.ToInt32(sFileContents[AfterPrePRJ + 22]) == 0))
                             {
                                 WriteAtt(xmlFile, XTAG_ARRHYTHMIA, "1");
                             }
-                            else if ((Convert.ToInt32(sFileContents[AfterPrePRJ + 21]) == 2))
+                            else if ((Convert.ToInt32(sFileContents[AfterPrePRJ + 22]) == 2))
                             {
                                 WriteAtt(xmlFile, XTAG_ARRHYTHMIA, "2");
                             }
@@ -1072,18 +1072,23 @@ namespace BraviVan
                 xmlFile.WriteEndElement();
                 xmlFile.WriteEndDocument();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                // Any exception, such as a non-numeric field or a short list, ends the export
-                // without a message. The file keeps whatever was written before the failure.
-                ex.ToString();
+                // Any exception, such as a non-numeric field or a short list, ends the export.
+                // The partly written file is removed and the exception is passed to the caller.
+                if (xmlFile != null)
+                {
+                    xmlFile.Close();
+                    xmlFile = null;
+                    System.IO.File.Delete(sFileName);
+                }
+                throw;
             }
             finally
             {
                 if (xmlFile != null)
                 {
-                    // Closing flushes the buffered output to disk, so a partially written template
-                    // is still saved after an error.
+                    // Closing flushes the buffered output to disk.
                     xmlFile.Close();
                 }
             }
