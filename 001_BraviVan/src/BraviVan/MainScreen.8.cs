@@ -192,7 +192,7 @@ namespace BraviVan
                                     {
                                         // Stored as read, with nothing escaped. The name becomes
                                         // the last field of the row.
-                                        values[65 + layout] = xmlReader.ReadElementString();
+                                        values[65 + layout] = xmlReader.ReadString();
                                         readName = false;
                                     }
                                     break;
