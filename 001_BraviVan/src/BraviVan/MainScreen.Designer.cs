@@ -223,7 +223,10 @@ namespace BraviVan
                                        validatePrefixAutoSeq += ",";
                                     }
                                 }
-                                validatePrefixAutoSeq = validatePrefixAutoSeq.Substring(0, validatePrefixAutoSeq.Length - 1);
+                                if (validatePrefixAutoSeq.Length > 0)
+                                {
+                                    validatePrefixAutoSeq = validatePrefixAutoSeq.Substring(0, validatePrefixAutoSeq.Length - 1);
+                                }
                                 string[] finalPrefixAutoSeqInLines = validatePrefixAutoSeq.Split(',');
                                 string s_val = string.Empty;
                                 if (prefixAutoSeqInLines[0] != null && prefixAutoSeqInLines[0].Contains(
@@ -359,6 +362,7 @@ namespace BraviVan
             }
             catch (Exception)
             {
+                MessageBox.Show(GTranslate2.Translate("22425::Failed to start autosequence from ProSim 8"), GTranslate2.Translate("22082::Autosequence"), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
             }
             finally
             {
