@@ -19,9 +19,8 @@ static class Globalclass
 
     public static string GlobalVar
     {
-        // Reads slot count1 without advancing, so after a set it returns the slot after the one
-        // just written.
-        get { return m_vari[(count1)]; }
+        // Reads the slot most recently written without advancing; before any set it returns null.
+        get { return count1 > 0 ? m_vari[count1 - 1] : null; }
         set { m_vari[count1] = value;
         count1++;
         }
