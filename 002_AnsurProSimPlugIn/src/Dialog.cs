@@ -25,7 +25,7 @@ namespace AnsurProSimPlugIn
         private AnsurTypeLib.ICustomControl _iccSetupCtl; //custom ctl interface reference
         private Control _ctlExtender; //the control reference
         /// <summary>
-        /// Set true only by Dock; Undock does not reset it, and it decides whether Hide, Show, Move
+        /// Set true by Dock and cleared by Undock; it decides whether Hide, Show, Move
         /// and Unload act on the control or on the form.
         /// </summary>
         private Boolean boolDocked;
@@ -447,8 +447,9 @@ namespace AnsurProSimPlugIn
             try
             {
                 // Moves the setup control's native window back under this form, so it is hosted by
-                // the dialog again. boolDocked is not cleared here.
+                // the dialog again. boolDocked is cleared once SetParent returns.
                 GlobalAPIs.SetParent(new IntPtr(_iccSetupCtl.hWnd), new IntPtr(this.Handle.ToInt32()));
+                boolDocked = false;
             }
             catch (Exception ex)
             {
