@@ -52,13 +52,13 @@ namespace AnsurProSimPlugIn
         internal static extern IntPtr SetParent(IntPtr hWndChild, IntPtr hWndNewParent);
 
         [DllImport("shell32.dll", SetLastError = true)]
-        internal static extern long ShellExecute(
-            int hWnd,
+        internal static extern IntPtr ShellExecute(
+            IntPtr hWnd,
             string lpOperation,
             string lpFile,
             string lpParameters,
             string lpDirectory,
-            long nShowCmd);
+            int nShowCmd);
     }
 
     internal class GlobalClasses : IDisposable
@@ -353,11 +353,10 @@ namespace AnsurProSimPlugIn
                             }
                             else
                             {
-                                // An entry of a different type sets the candidate to its ID plus
-                                // one even if that is lower than the current candidate, so the
-                                // result depends on collection order. Example: IDs 5 (same type)
-                                // then 2 (other type) give 3, not 6.
-                                iCounter = imDataItem.MTIID + 1;
+                                // An entry of a different type raises the candidate to its ID
+                                // plus one only when that is higher than the current candidate.
+                                // Example: IDs 5 (same type) then 2 (other type) give 6.
+                                iCounter = Math.Max(iCounter, imDataItem.MTIID + 1);
                             }
                         }
                     }

@@ -187,7 +187,7 @@ namespace AnsurProSimPlugIn
             {
                 // Opens the clicked link through the shell with the default handler; 1 is passed
                 // as the show-window value.
-                GlobalAPIs.ShellExecute(0, "open", e.LinkText, string.Empty, string.Empty, 1L);
+                GlobalAPIs.ShellExecute(IntPtr.Zero, "open", e.LinkText, string.Empty, string.Empty, 1);
             }
             catch (Exception exception)
             {
