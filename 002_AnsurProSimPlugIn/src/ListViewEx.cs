@@ -53,9 +53,9 @@ namespace AnsurProSimPlugIn
                     case WM_HSCROLL:
                     case WM_MOUSEWHEEL:
                         // Raised before the base handler runs, so subscribers see the scroll
-                        // position as it was before this message is applied. Throws if nothing is
-                        // subscribed, and the catch below then also skips base.WndProc.
-                        OnScroll(this, EventArgs.Empty);  //raise scroll event
+                        // position as it was before this message is applied. Skipped if nothing is
+                        // subscribed.
+                        if (OnScroll != null) OnScroll(this, EventArgs.Empty);  //raise scroll event
                         if (m.Msg == WM_HSCROLL)
                         {
                             // Only the horizontal position is stored; vertical and wheel messages
