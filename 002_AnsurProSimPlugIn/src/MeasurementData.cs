@@ -447,11 +447,12 @@ namespace AnsurProSimPlugIn
                                         }
                                     }
                                 }
-                                // Reached after the first standard with limits, so standards after
-                                // it are not scanned.
-                                return strRet + "|" + strMeas + "|" + strTarget + "|" + strResult + "|" + strUnit + ";";
                             }
                         }
+                        // Reached after all standards are scanned.
+                        if (strRet.Length > 0)
+                            return strRet;
+                        return strRet + "|" + strMeas + "|" + strTarget + "|" + strResult + "|" + strUnit + ";";
                     }
                     else
                         return "|" + strMeas + "|" + strTarget + "|" + strResult + "|" + strUnit + ";";
@@ -478,14 +479,14 @@ namespace AnsurProSimPlugIn
 
         internal EResultStatus UpdateStatus(ILimitData ildLimits, IStandardColl iscStandard)
         {
-            // Status is set to PASSED before the UpdateValue check, so a measurement not flagged
-            // for update still ends as PASSED while the method returns RES_DISABLED.
-            _ersStatus = EResultStatus.RES_PASSED;
+            // Status is set to PASSED after the UpdateValue check, so a measurement not flagged
+            // for update keeps its status while the method returns RES_DISABLED.
             try
             {
                 IStandardColl iscFail = null;
                 if (_boolUpdStat == false)
                     return EResultStatus.RES_DISABLED;
+                _ersStatus = EResultStatus.RES_PASSED;
                 // Any failed standard for this measurement marks it failed; a null or empty
                 // collection leaves it passed.
                 iscFail = ildLimits.FindFailedStandards(this, iscStandard);
@@ -556,10 +557,9 @@ namespace AnsurProSimPlugIn
                             // values of later limits are compared too.
                             if (boolCalculate || !boolCalc)
                             {
-                                // A value is taken the first time, and after that the lower value
-                                // wins for both MIN and MAX, so the MAX branch below only runs
-                                // when this test is false.
-                                if (boolDef == false || (Convert.ToSingle(strVal) < fltVal))
+                                // A value is taken the first time; after that the lower value
+                                // wins for MIN and the higher value wins for MAX.
+                                if (boolDef == false)
                                 {
                                     fltVal = Convert.ToSingle(strVal);
                                     boolDef = true;

@@ -245,6 +245,11 @@ namespace AnsurProSimPlugIn.Tests
             ((MeasurementData)iteFail.Result.get_Measurement(1)).UpdateValue = false;
             ((ResultData)iteFail.Result).UpdateStatus(iteFail, null, false);
             Assert.Equal(EResultStatus.ersNotTested, iteFail.Result.Status);
+            // A failed reading that is not judged again keeps its verdict.
+            ((MeasurementData)iteFail.Result.get_Measurement(1)).UpdateValue = true;
+            ((MeasurementData)imDist).UpdateValue = false;
+            ((ResultData)iteFail.Result).UpdateStatus(iteFail, null, false);
+            Assert.Equal(EResultStatus.ersFail, imDist.Status);
         }
 
         [Fact]
@@ -325,6 +330,15 @@ namespace AnsurProSimPlugIn.Tests
             Assert.StartsWith("NIBP Dynamic", strReport);
             Assert.Contains("Heart Rate | 60 BPM", strReport);
             Assert.Contains("Diastolic | 80.00 | 92 | mmHg | 85 | 75 | User defined", strReport);
+
+            // With a second standard, the row has a line for each.
+            ITestElement ite = Measured(ipi, "121", "92");
+            string strAlpha = "IEC", strComplete = "IEC 80601-2-30";
+            ite.Limits.CreateStandard(ref strAlpha, ref strComplete);
+            ite.PrintReport(new CAnsurReportClass(strFile), new CTestSetupClass());
+            strReport = File.ReadAllText(strFile);
+            Assert.Contains("Diastolic | 80.00 | 92 | mmHg | 85 | 75 | User defined", strReport);
+            Assert.Contains("IEC 80601-2-30", strReport);
 
             // A test that has not run prints nothing.
             Create(ipi, 710).PrintReport(new CAnsurReportClass(strFile), new CTestSetupClass());
