@@ -128,10 +128,10 @@ namespace AnsurProSimPlugIn {
                 // save Item information
                 ixeElement = ixdOwner.createElement(ref strValue);
 
-                // XmlSaveStatus takes this string by reference, so it is reset first to stop the
-                // tag name from being passed in.
+                // XmlSaveStatus takes the stored failed standard by reference, so the tag name is
+                // not passed in.
                 strValue = string.Empty;
-                ixeStatus = GlobalData.XML.XmlSaveStatus(ixdOwner, _ersStatus, ref strValue);
+                ixeStatus = GlobalData.XML.XmlSaveStatus(ixdOwner, _ersStatus, ref _strFailedStd);
 
                 if (ixeStatus != null) {
                     ixeElement.appendChild(ixeStatus);
