@@ -392,9 +392,9 @@ namespace AnsurProSimPlugIn
         {
             try
             {
-                // ListView.Clear removes the columns along with the items. The named columns are
-                // created only in the constructor.
-                _lveResult.Clear();
+                // Only the items are removed. The named columns, created only in the constructor,
+                // stay in place.
+                _lveResult.Items.Clear();
             }
             catch (Exception ex)
             {
@@ -997,6 +997,10 @@ namespace AnsurProSimPlugIn
                     {
                         _iscLimits = ite.Limits.Standards;
                         _strKey = "::" + ite.ID + "|";
+                        if (_lveResult.Items["::" + ite.ID] != null)
+                        {
+                            _intIndex = _lveResult.Items["::" + ite.ID].Index + 1;
+                        }
                         for (int i = 1; i <= ite.Result.MeasurementCount; i++)
                         {
                             // A test with more than one measurement gets one indented row per
