@@ -196,7 +196,7 @@ namespace AnsurProSimPlugIn
                 if (e.lCol == 2)
                     axvgBalGrid.CellDetails(1, e.lCol, null,
                                         dorneVan.ECGTextAlignFlags.DT_CENTER,
-                                        1,
+                                        OutcomeImage(e.lCol),
                                         GlobalClasses.SytemRGB(System.Drawing.Color.White.B, System.Drawing.Color.White.G, System.Drawing.Color.White.R),
                                         GlobalClasses.SytemRGB(axvgBalGrid.ForeColor.B, axvgBalGrid.ForeColor.G, axvgBalGrid.ForeColor.R),
                                         axvgBalGrid.Font,
@@ -206,7 +206,7 @@ namespace AnsurProSimPlugIn
                 if (e.lCol == 3)
                     axvgBalGrid.CellDetails(1, e.lCol, null,
                                         dorneVan.ECGTextAlignFlags.DT_CENTER,
-                                        1,
+                                        OutcomeImage(e.lCol),
                                         GlobalClasses.SytemRGB(System.Drawing.Color.White.B, System.Drawing.Color.White.G, System.Drawing.Color.White.R),
                                         GlobalClasses.SytemRGB(axvgBalGrid.ForeColor.B, axvgBalGrid.ForeColor.G, axvgBalGrid.ForeColor.R),
                                         axvgBalGrid.Font,
@@ -221,6 +221,22 @@ namespace AnsurProSimPlugIn
         #endregion
 
         #region GridMethods
+        /// <summary>
+        /// Image index for the pass or fail cell of row 1, taken from the stored measurement.
+        /// </summary>
+        private int OutcomeImage(int intCol)
+        {
+            if (_irdResult == null)
+                return 1;
+
+            AnsurTypeLib.IMeasurement im = _irdResult.get_Measurement(axvgBalGrid.get_ColumnTag(intCol));
+            if (im == null)
+                return 1;
+
+            string strValue = im.value as string;
+            return ((intCol == 2 && strValue == "Pass") || (intCol == 3 && strValue == "Fail")) ? 0 : 1;
+        }
+
         /// <summary>
         /// Shows the outcome in strValue on the pass/fail cells of intRow. Only the exact,
         /// case-sensitive texts "Pass" and "Fail" set a mark. A null or any other value leaves both
