@@ -8,7 +8,7 @@ namespace AnsurProSimVti
     {
         ~LOGData()
         {
-            this.Dispose();
+            this.Dispose(false);
         }
 
         private StreamWriter swr = null;
@@ -163,13 +163,18 @@ namespace AnsurProSimVti
 
         public void Dispose()
         {
-            if (this.swr != null)
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private void Dispose(bool disposing)
+        {
+            if (disposing && this.swr != null)
             {
                 this.swr.Close();
                 this.swr.Dispose();
                 this.swr = null;
             }
-            GC.SuppressFinalize(this);
         }
     }
 }
