@@ -109,6 +109,26 @@ namespace AnsurProSimVti
             pnlPassFail.Visible = true;
             pnlValues.Visible = true;
 
+            pnlValue1.Visible = false;
+            pnlValue2.Visible = false;
+            pnlValue3.Visible = false;
+            pnlValue4.Visible = false;
+            pnlValue5.Visible = false;
+            pnlValue6.Visible = false;
+            pnlValue7.Visible = false;
+            pnlValue8.Visible = false;
+            pnlValue9.Visible = false;
+            pnlValue10.Visible = false;
+            pnlPassFailValue1.Visible = false;
+            pnlPassFailValue2.Visible = false;
+            pnlPassFailValue3.Visible = false;
+            chkPass1.Checked = false;
+            chkFail1.Checked = false;
+            chkPass2.Checked = false;
+            chkFail2.Checked = false;
+            chkPass3.Checked = false;
+            chkFail3.Checked = false;
+
             if (strPassFail == string.Empty)
             {
                 pnlPassFail.Visible = false;

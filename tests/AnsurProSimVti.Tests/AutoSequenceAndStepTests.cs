@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -50,21 +51,26 @@ namespace AnsurProSimVti.Tests
             using (new Watchdog())
             {
                 ProSimVti proSim = SimulatedInstrument.Connect();
-                proSim.NoOfSteps = 1;
-                proSim.MeasurementDescriptions = "Output voltage|%Display on|%5.0|%x|";
-                string strAtNext = null;
-                proSim.Next += (s, e) => strAtNext = proSim.MeasurementData;
+                proSim.NoOfSteps = 2;
+                proSim.MeasurementDescriptions = "Output voltage|Current|%Display on|Beep on|%5.0|0.5|%x|x|";
+                List<string> lstAtNext = new List<string>();
+                // The next step has one value and one check, which the user leaves clear.
+                proSim.Next += (s, e) => { lstAtNext.Add(proSim.MeasurementData); proSim.MeasurementDescriptions = "Frequency|%Display on|%50|%x|"; };
                 User.When(() => User.Find<TextBox>("txtValue1") != null, () =>
                 {
                     User.Find<TextBox>("txtValue1").Text = "5.5";
+                    User.Find<TextBox>("txtValue2").Text = "0.7";
                     User.Find<CheckBox>("chkPass1").Checked = true;
+                    User.Find<CheckBox>("chkFail2").Checked = true;
+                    User.Find<Button>("btnNext").PerformClick();
+                    User.Find<TextBox>("txtValue1").Text = "49";
                     User.Find<Button>("btnNext").PerformClick();
                     // The last step: Next closes the screen.
                     User.Find<Button>("btnNext").PerformClick();
                 });
                 proSim.DisplayStepScreen();
-                Assert.Equal("5.5|%1|", strAtNext);
-                Assert.Equal(1, proSim.StepNumber);
+                Assert.Equal(new[] { "5.5|0.7|%1|0|", "49|%0|" }, lstAtNext);
+                Assert.Equal(2, proSim.StepNumber);
                 proSim.DisConnect();
             }
         }
