@@ -131,6 +131,7 @@ namespace AnsurProSimVti
             {
                 _trTimer = new System.Windows.Forms.Timer();
             }
+            _trTimer.Tick -= new System.EventHandler(this.Timer_Tick);
             this.Text = GBFunctions.Translate(this.Text, string.Empty);
 
             pnlTimer.Visible = true;
@@ -168,9 +169,9 @@ namespace AnsurProSimVti
                 lblMessage.Top = lblMessage.Top + 20;
                 lblMessage.Text = GBFunctions.Translate("21002::Clicking on 'Stop' button will stop this test", string.Empty);
             }
-            // Test 720 always gets the tick handler, even when Interval is -1, because it must
-            // keep polling through SendCommand.
-            if (_intTestID == 720)
+            // Test 720 gets the tick handler also when Interval is -1, because it must keep
+            // polling through SendCommand until the data arrives.
+            if (_intTestID == 720 && _intInterval == -1)
             {
                 _trTimer.Tick += new System.EventHandler(this.Timer_Tick);
             }
@@ -192,8 +193,8 @@ namespace AnsurProSimVti
                 }
                 // Tests 720, 730 and 750 poll each tick through SendCommand, so a handler must be
                 // attached. They stop as soon as the caller sets TestData to true. Otherwise they
-                // count down, and at zero close the open pressure-measurement window and clear its
-                // reference.
+                // count down, unless Interval is -1, and at zero close the open pressure-measurement
+                // window and clear its reference.
                 if (_intTestID == 720 || _intTestID == 750 || _intTestID == 730)
                 {
                     SendCommand(sender, e);
@@ -205,8 +206,7 @@ namespace AnsurProSimVti
                     }
                     else
                     {
-                        _intInterval--;
-                        if (_intInterval <= 0)
+                        if (_intInterval != -1 && --_intInterval <= 0)
                         {
                             _trTimer.Enabled = false;
                             _trTimer.Stop();
@@ -495,15 +495,16 @@ namespace AnsurProSimVti
 
             // For test 710 this runs before the field 3 and 4 checks, so the computed field 4 is
             // filled before its own emptiness is tested. The result is value2 + (value1 − value2)
-            // / 3, so 120 and 60 give 80.00. A lone separator clears field 4, which keeps OK
-            // disabled.
+            // / 3, so 120 and 60 give 80.00. A text that is not a number, such as a lone
+            // separator or minus sign, clears field 4, which keeps OK disabled.
             if (_intTestID == 710)
             {
                 if (txtValue1.Text != string.Empty && txtValue2.Text != string.Empty)
                 {
-                    if (txtValue2.Text != "." && txtValue1.Text != "." && txtValue2.Text != "," && txtValue1.Text != ",")
+                    float fltValue1, fltValue2;
+                    if (float.TryParse(txtValue1.Text, out fltValue1) && float.TryParse(txtValue2.Text, out fltValue2))
                     {
-                        txtValue4.Text = (((Convert.ToSingle(txtValue1.Text) - Convert.ToSingle(txtValue2.Text)) / 3) + Convert.ToSingle(txtValue2.Text)).ToString("0.00");
+                        txtValue4.Text = (((fltValue1 - fltValue2) / 3) + fltValue2).ToString("0.00");
                     }
                     else
                     {
