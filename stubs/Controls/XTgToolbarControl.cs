@@ -1,5 +1,5 @@
 // Stand-in for the host's test guide toolbar control (the ActiveX control XTgToolbar, coclass
-// renmeLia.XTgToolbarClass), the COM object that 004's wrapper AxrenmeLia.AxXTgToolbar hosts and
+// renmeLia.XTgToolbarClass), the COM object that AxrenmeLia's wrapper AxrenmeLia.AxXTgToolbar hosts and
 // calls through renmeLia.XTgToolbar___v0. On Windows AxHost creates that object and hands it to the
 // wrapper's AttachInterfaces; Mono creates none, so whoever runs the test guide here (the plug-in's
 // tests) hands it this one. It keeps what the plug-in asks of the toolbar: the buttons (Abort,

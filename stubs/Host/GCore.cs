@@ -187,7 +187,7 @@ namespace ansurCore
         }
     }
 
-    /// <summary>The caller (001 MainScreen.ReadReportHeader) only creates one; it has no members.</summary>
+    /// <summary>The caller (BraviVan MainScreen.ReadReportHeader) only creates one; it has no members.</summary>
     public class CRegistryKeyClass
     {
     }

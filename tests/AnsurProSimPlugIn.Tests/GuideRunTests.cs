@@ -17,7 +17,7 @@ namespace AnsurProSimPlugIn.Tests
     /// of its own (a temporary PROSIM_SIM_DIR), while a timer plays the operator: it answers the
     /// message boxes (Yes or OK, keeping their texts) and, once the step before it is done, takes
     /// the next step of the script as soon as the guide lets it (a button shown and enabled, a
-    /// value to enter). On Mono the guide's toolbar, 004's AxHost, gets no ActiveX control: the
+    /// value to enter). On Mono the guide's toolbar, AxrenmeLia's AxHost, gets no ActiveX control: the
     /// run stands in for the host there. When the guide asks the host's core for its caption, the
     /// wrapper gets the toolbar control (stubs/Controls XTgToolbarControl) through its own
     /// AttachInterfaces, as AxHost does on Windows, and the AxHost is taken off the form (Mono
@@ -106,7 +106,7 @@ namespace AnsurProSimPlugIn.Tests
             });
         }
 
-        /// <summary>Types the readings into a step overlay of the result view (002's StepContainer
+        /// <summary>Types the readings into a step overlay of the result view (AnsurProSimPlugIn's StepContainer
         /// or Banner, by its type name), then clicks its button (a field name).</summary>
         public GuideRun Overlay(string strType, string strButton, params string[] astrValues)
         {

@@ -49,7 +49,7 @@ namespace AnsurProSimVti.Tests
             }
         }
 
-        /// <summary>A connected driver, with the handler that 002 attaches before running tests.</summary>
+        /// <summary>A connected driver, with the handler that AnsurProSimPlugIn attaches before running tests.</summary>
         public static ProSimVti Connect()
         {
             ProSimVti proSim = new ProSimVti();

@@ -58,7 +58,7 @@ namespace renmeLia
         
         etgHelpTab = 3,
         
-        // The names the plug-in (002) uses for these values.
+        // The names the plug-in uses for these values.
         ctgInstructionsTab = etgProcedureTab,
     }
     
@@ -115,7 +115,7 @@ namespace renmeLia
         /// </summary>
         etgActionAll = 7,
         
-        // The names the plug-in (002) uses: the standards selection alone, as for test 100.
+        // The names the plug-in uses: the standards selection alone, as for test 100.
         tgBtnSubset = etgActionStandards,
     }
     
@@ -168,7 +168,7 @@ namespace renmeLia
         
         ID_TGTBAR_CUSTOM_LAST = 999,
         
-        // The names the plug-in (002) uses for these values.
+        // The names the plug-in uses for these values.
         tgButtonAbort = ID_TGTBAR_ABORT,
         tgButtonPrevious = ID_TGTBAR_PREV,
         tgButtonNext = ID_TGTBAR_NEXT,
@@ -207,7 +207,7 @@ namespace renmeLia
         
         etgStateCompleted = 2,
         
-        // The names the plug-in (002) uses; idle with the buttons disabled has no name above.
+        // The names the plug-in uses; idle with the buttons disabled has no name above.
         tgStateIdle = etgStateIdle,
         tgStateRunning = etgStateRunning,
         tgStateIdleDisabled = 3,
@@ -260,7 +260,7 @@ namespace renmeLia
         /// </summary>
         etgRunAllButtons = 7,
         
-        // The name the plug-in (002) uses for this value.
+        // The name the plug-in uses for this value.
         tgBtnRunAll = etgRunAllButtons,
     }
     
