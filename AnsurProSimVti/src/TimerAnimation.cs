@@ -179,7 +179,6 @@ namespace AnsurProSimVti
             _trTimer.Start();
         }
         /// <summary>
-        /// A2:
         /// Show a specific ctrl based on the test
         /// </summary>
         private void Timer_Tick(object sender, EventArgs e)

@@ -59,7 +59,6 @@ namespace BraviVan
 
                     String strModel = ReadReportHeader();
                     String strDesc = "ProSim Test Results";
-                    // defect number 4244
                     if (strModel.Length > 50)
                         strModel = strModel.Substring(0, 50);
                     SizeF modelsize = (e.Graphics.MeasureString(strModel, printFont3));
@@ -106,10 +105,8 @@ namespace BraviVan
                     {
                         bool blnPassOrFail = false;
                         string[] lineSegments = line.Split(',');
-                        //defect number 3389
                         string strDebugData = line;
                         strStatus = line;
-                        //defect number 3389
                         if (line.Contains(",,,,"))
                         {
                             blnPassOrFail = true;
@@ -192,7 +189,6 @@ namespace BraviVan
 
                         if (_blnPrintTestStarted)
                         {
-                            //defect number 3389
                             string strSListStatus = strDebugData;
                             // Once a selected record has started, every row in it prints except
                             // the signature and operator lines from the file, since this code
@@ -299,7 +295,6 @@ namespace BraviVan
                 }
 
                 // Display , in csv file to test record lenght
-                //ref 3752
                 if ((_intTestIndex > 0) && (intSequence >= (selectedTestIndex.Count - 1)) && (boolStartData == false) && !e.HasMorePages)
                 {
                     Count = Count + 3;
@@ -382,7 +377,7 @@ namespace BraviVan
                     {
                         // A byte order mark begins each record. The characters that follow are
                         // collected into strTemp as the record title until the first '-'.
-                        if (chrTemp == '\xfeff')  //defect 3000/3042  //request to start reading record data
+                        if (chrTemp == '\xfeff')  //request to start reading record data
                         {
                             intRecordRead = 1;
                             intFieldType = 5;        //start byte for SaveXRLib test type 050
@@ -827,7 +822,7 @@ namespace BraviVan
                             if (_fProSimConnected)
                                 _ftdiDevice.DisConnect();
                             Application.DoEvents();
-                            StartProcess("AnsurMLC", "/fwuProSim", string.Empty);//D2.39
+                            StartProcess("AnsurMLC", "/fwuProSim", string.Empty);
 
                             Application.DoEvents();
 
@@ -840,7 +835,6 @@ namespace BraviVan
                     }
                     if (tabMFTMiniPulgIn.SelectedTab == tabAutoSeq)
                     {
-                        // defect number 4391
                         picbAUSB.Visible = false;
                         picbAZIG.Visible = false;
                         picbpUSB.Visible = false;
@@ -849,7 +843,6 @@ namespace BraviVan
                     }
                     if (tabMFTMiniPulgIn.SelectedTab == tabPreset)
                     {
-                        // defect number 4391
                         picbAUSB.Visible = false;
                         picbAZIG.Visible = false;
                         picbpUSB.Visible = false;
@@ -888,12 +881,10 @@ namespace BraviVan
                 {
                     if (UsbZigbeeIcon == "ZIGBEE")
                     {
-                        //defect number 4391
                         SetZibeeControlsPosition();
                     }
                     else
                     {
-                        //defect number 4391
                         SetUSBControlsPosition();
                     }
                     return;
@@ -912,7 +903,6 @@ namespace BraviVan
             }
         }
 
-        //defect number 4391
         void SetUSBControlsPosition()
         {
             // Each icon is right-aligned to its list and the refresh link sits just to its left,
@@ -930,7 +920,6 @@ namespace BraviVan
             picbpUSB.Visible = true;
         }
 
-        //defect number 4391
         void SetZibeeControlsPosition()
         {
             picbAZIG.Top = llbRefresh.Top;
@@ -984,7 +973,6 @@ namespace BraviVan
                             break;
                         }
                     }
-                    // defect number 4427
                     Thread.Sleep(2000);
                 }
             }
