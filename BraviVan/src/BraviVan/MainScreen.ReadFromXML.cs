@@ -202,7 +202,7 @@ namespace BraviVan
                                 case MainScreen.XTAG_ECG:
                                     switch (testId)
                                     {
-                                        case 210:
+                                        case TID_ECG_NSR:
                                             // MoveToNextAttribute walks the attributes in document
                                             // order. Where one attribute's handling reads a field
                                             // set by another, the file must list them in that
@@ -337,7 +337,7 @@ namespace BraviVan
                                                 }
                                             }
                                             break;
-                                        case 220:
+                                        case TID_ECG_PWT:
                                             // Set before the attributes are read, so this test
                                             // always selects group 2 whatever the attributes say.
                                             values[19] = "2";
@@ -421,9 +421,9 @@ namespace BraviVan
                                                 }
                                             }
                                             break;
-                                        case 230:
-                                        case 240:
-                                        case 250:
+                                        case TID_ECG_RWD:
+                                        case TID_ECG_QRS:
+                                        case TID_ECG_TWR:
                                             // The three test IDs share one attribute parser and
                                             // differ only in the group written to field 19. The
                                             // TWR test also forces field 14 to "0".
@@ -512,7 +512,7 @@ namespace BraviVan
                                                 }
                                             }
                                             break;
-                                        case 260:
+                                        case TID_ECG_ARR:
                                             while (xmlReader.MoveToNextAttribute())
                                             {
                                                 switch (xmlReader.Name)
@@ -806,7 +806,7 @@ namespace BraviVan
                                 case MainScreen.XTAG_RTS:
                                     switch (testId)
                                     {
-                                        case 300:
+                                        case TID_RST:
                                             while (xmlReader.MoveToNextAttribute())
                                             {
                                                 switch (xmlReader.Name)
@@ -884,7 +884,7 @@ namespace BraviVan
                                                 }
                                             }
                                             break;
-                                        case 400:
+                                        case TID_TST:
                                             while (xmlReader.MoveToNextAttribute())
                                             {
                                                 switch (xmlReader.Name)
@@ -913,7 +913,7 @@ namespace BraviVan
                                                 }
                                             }
                                             break;
-                                        case 800:
+                                        case TID_SPO2:
                                             while (xmlReader.MoveToNextAttribute())
                                             {
                                                 switch (xmlReader.Name)
