@@ -8,7 +8,7 @@ static class Globalclass
     /// </summary>
     static private string[] m_vari = new string[200];
     static int count1 = 0;
-    static private string m_vari1 = "";
+    static private string m_printTitle = "";
     static private string m_vari2 = "";
     static private Boolean m_lastPag = false;
     static private bool m_PrtHead = true;
@@ -26,10 +26,10 @@ static class Globalclass
         }
     }
 
-    public static string GlobalVar1
+    public static string PrintTitle
     {
-        get { return m_vari1; }
-        set { m_vari1 = value; }
+        get { return m_printTitle; }
+        set { m_printTitle = value; }
     }
 
     public static bool lastpage

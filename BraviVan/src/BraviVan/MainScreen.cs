@@ -861,20 +861,20 @@ namespace BraviVan
                 // the last title used. A blank title becomes the default.
                 if (this.TxtPrintTitle.Text != "")
                 {
-                    Globalclass.GlobalVar1 = TxtPrintTitle.Text;
+                    Globalclass.PrintTitle = TxtPrintTitle.Text;
                     Filepath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Ansur\ProSim\";
                     Filepath += "PrintHeader.txt";
-                    File.WriteAllText(Filepath, Globalclass.GlobalVar1);
+                    File.WriteAllText(Filepath, Globalclass.PrintTitle);
                     PrintHeader = System.IO.File.ReadAllText(Filepath);
                     TxtPrintTitle.Text = PrintHeader;
                 }
                 else
                 {
                     TxtPrintTitle.Text = "Contoso Medtech ";
-                    Globalclass.GlobalVar1 = TxtPrintTitle.Text;
+                    Globalclass.PrintTitle = TxtPrintTitle.Text;
                     Filepath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Ansur\ProSim\";
                     Filepath += "PrintHeader.txt";
-                    File.WriteAllText(Filepath, Globalclass.GlobalVar1);
+                    File.WriteAllText(Filepath, Globalclass.PrintTitle);
                     PrintHeader = System.IO.File.ReadAllText(Filepath);
                     TxtPrintTitle.Text = PrintHeader;
                 }
@@ -977,7 +977,7 @@ namespace BraviVan
 
                 try
                 {
-                    strHeader = Globalclass.GlobalVar1;
+                    strHeader = Globalclass.PrintTitle;
                 }
                 catch
                 {
