@@ -176,7 +176,7 @@ namespace BraviVan
                         // The file is marked "NoData" and the loop ends, so the summary reports it.
                         if (strResult.Contains("%"))
                         {
-                            msDataAvailability[lAutoSeqIndex] = "ContainsData".ToString();
+                            msDataAvailability[lAutoSeqIndex] = "ContainsData";
                             string strRepeat = string.Empty;
                             // When Repeat is ticked, a REPEAT line is added after the body. A
                             // blank line then ends the block.
@@ -237,7 +237,7 @@ namespace BraviVan
 
                             if (strResult.Contains("*"))
                             {
-                                msUploadStatus[lAutoSeqIndex] = "Pass".ToString();
+                                msUploadStatus[lAutoSeqIndex] = "Pass";
 
                                 // The checked items are remembered by Tag, which is the device's
                                 // sequence number, because the list is rebuilt from the device
@@ -279,13 +279,13 @@ namespace BraviVan
                             {
                                 // The whole upload stops at the first file the device does not
                                 // confirm. Files already stored stay on the device.
-                                msUploadStatus[lAutoSeqIndex] = "Fail".ToString();
+                                msUploadStatus[lAutoSeqIndex] = "Fail";
                                 break;
                             }
                         }
                         else
                         {
-                            msDataAvailability[lAutoSeqIndex] = "NoData".ToString();
+                            msDataAvailability[lAutoSeqIndex] = "NoData";
                             break;
                         }
                     }
@@ -297,17 +297,17 @@ namespace BraviVan
                     // the result even if earlier slots passed.
                     for (int lAutoSeqIndex = 0; lAutoSeqIndex < msUploadStatus.Length; lAutoSeqIndex++)
                     {
-                        if (msUploadStatus[lAutoSeqIndex] == "Pass".ToString() && msDataAvailability[lAutoSeqIndex] == "ContainsData".ToString())
+                        if (msUploadStatus[lAutoSeqIndex] == "Pass" && msDataAvailability[lAutoSeqIndex] == "ContainsData")
                         {
                             blnSendSuccess = true;
                             blnIsContainsData = true;
                         }
-                        if (msUploadStatus[lAutoSeqIndex] == "Fail".ToString())
+                        if (msUploadStatus[lAutoSeqIndex] == "Fail")
                         {
                             blnSendSuccess = false;
                             break;
                         }
-                        if (msDataAvailability[lAutoSeqIndex] == "NoData".ToString())
+                        if (msDataAvailability[lAutoSeqIndex] == "NoData")
                         {
                             blnIsContainsData = false;
                             break;

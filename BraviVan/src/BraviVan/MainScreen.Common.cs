@@ -131,7 +131,7 @@ namespace BraviVan
                         // point.
                         if (lineSegments[0].StartsWith("ProSim Model"))
                         {
-                            lineSegments[3] = lineSegments[3].Split(' ')[0].ToString();
+                            lineSegments[3] = lineSegments[3].Split(' ')[0];
                         }
                         if ((lineSegments[0] == "ProSim Model :") && (Globalclass.totalSameTID > 0))
                         {
@@ -222,7 +222,7 @@ namespace BraviVan
                             {
                                 line = subLine.Trim().PadRight(30);
                                 // Every field from "ID" to the end of the row is drawn in bold.
-                                if ((line.Trim().ToString() == "ID") || (blnIDFound == true))
+                                if ((line.Trim() == "ID") || (blnIDFound == true))
                                 {
                                     blnIDFound = true;
                                     e.Graphics.DrawString(line, printFont2, myBrush, TheLeftMargin, YPosition, new StringFormat());
@@ -426,7 +426,7 @@ namespace BraviVan
                             {
                                 // Only the part before the first comma is kept as the record name.
                                 if (strField.Contains(","))
-                                    strField = strField.Split(',')[0].ToString();
+                                    strField = strField.Split(',')[0];
                                 if (intFieldType == 1)
                                 {
                                     strData = strData + strField + ",,,,," + strTemp;
