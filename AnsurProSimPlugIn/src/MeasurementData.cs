@@ -452,7 +452,7 @@ namespace AnsurProSimPlugIn
                         // Reached after all standards are scanned.
                         if (strRet.Length > 0)
                             return strRet;
-                        return strRet + "|" + strMeas + "|" + strTarget + "|" + strResult + "|" + strUnit + ";";
+                        return "|" + strMeas + "|" + strTarget + "|" + strResult + "|" + strUnit + ";";
                     }
                     else
                         return "|" + strMeas + "|" + strTarget + "|" + strResult + "|" + strUnit + ";";

@@ -959,9 +959,9 @@ namespace BraviVan
                         WriteAtt(xmlFile, XTAG_SYSPRES, sFileContents[AfterPrePRJ + 48]);
                         WriteAtt(xmlFile, XTAG_DIAPRES, sFileContents[AfterPrePRJ + 49]);
 
-                        // The NIBP arrhythmia code comes from the ECG waveform id and field 21 or 22. Id
-                        // 6 with type 0 gives 3, and with type 3 gives 4. Id 7 with sinus type 0 gives
-                        // 1, and with type 2 gives 2. Every other case gives 0.
+                        // The NIBP arrhythmia code comes from the ECG waveform id and field 21 or
+                        // 22. Id 6 with type 0 gives 3, and with type 3 gives 4. Id 7 with sinus
+                        // type 0 gives 1, and with type 2 gives 2. Every other case gives 0.
                         if ((Convert.ToInt32(sFileContents[AfterPrePRJ + 19]) == 6))
                         {
                             if ((Convert.ToInt32(sFileContents[AfterPrePRJ + 21]) == 0))
