@@ -950,7 +950,7 @@ namespace AnsurProSimPlugIn
                         strParameters += "PA|025|010|";
                         break;
                      case 4:
-                        if (_ibpcConfig.ChamberProperty == 0)
+                        if (_ibpcConfig.ChamberProperty != 1)
                            strParameters += "RV|025|000|";
                         else
                            strParameters += "RA|015|010|";
@@ -2254,6 +2254,10 @@ namespace AnsurProSimPlugIn
                         }
                         else
                         {
+                           if (_ibpcConfig.PressureUnitProperty == 0)
+                              strMin += "25/10|";
+                           else
+                              strMin += "3.33/1.33|";
                            strMin += strMin;
                         }
                         break;

@@ -306,6 +306,7 @@ namespace AnsurProSimPlugIn
                 string strKey = string.Empty;
 
                 string strKeys = string.Empty;
+                string strRequiredKeys = string.Empty;
 
                 int intIndex;
                 int intIndex2;
@@ -402,8 +403,10 @@ namespace AnsurProSimPlugIn
                         {
                             if ((_iteOwner.Limits != null) && (_iteOwner.Limits.Standards != null))
                             {
+                                strRequiredKeys = strKeys;
                                 foreach (IStandard standard in _iteOwner.Limits.Standards)
                                 {
+                                    strKeys = strRequiredKeys;
                                     //Remove unnecessary Keys
                                     for (intIndex = standard.Limits.Count; intIndex >= 1; intIndex--)
                                     {
@@ -502,8 +505,10 @@ namespace AnsurProSimPlugIn
                         {
                             if ((_iteOwner.Limits != null) && (_iteOwner.Limits.Standards != null))
                             {
+                                strRequiredKeys = strKeys;
                                 foreach (IStandard standard in _iteOwner.Limits.Standards)
                                 {
+                                    strKeys = strRequiredKeys;
                                     //Remove unnecessary Keys
                                     for (intIndex3 = standard.Limits.Count; intIndex3 >= 1; intIndex3--)
                                     {

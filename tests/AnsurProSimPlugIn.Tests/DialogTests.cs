@@ -281,6 +281,52 @@ namespace AnsurProSimPlugIn.Tests
         }
 
         [Fact]
+        public void ValveAndSwanGanzReportsShowTheChambersTheInstrumentIsSent()
+        {
+            string strFile = Path.Combine(Path.GetTempPath(), "prosim-report-test.txt");
+            Answering(() =>
+            {
+                ITestElement ite = LifecycleTests.Create(_ipi, 530);
+                IBPConfiguration ibp = Panel<IBPConfiguration>(ite.Configuration.CreateDialog());
+                Field<ComboBox>(ibp, "cboValve").SelectedIndex = 1;
+                Field<RadioButton>(ibp, "rdoPullBack").Checked = true;
+                Assert.Equal("1|PA|025|010|2|PA|025|010", Command(ite));
+                ite.Configuration.PrintReport(new CAnsurReportClass(strFile));
+                // Both channels print the pulmonary artery and its pressure.
+                Assert.Equal(3, File.ReadAllText(strFile).Split(new[] { "Chamber | Pulmonary Artery\n         Pressure | 25/10  mmHg" }, StringSplitOptions.None).Length);
+
+                // A pulled back catheter whose chamber is not Right Atrium is in the Right Ventricle.
+                ite = LifecycleTests.Create(_ipi, 540);
+                IBPConfig cfg = (IBPConfig)((ConfigurationData)ite.Configuration).ConfigClassData();
+                cfg.StepProperty = 4;
+                cfg.ChamberProperty = 2;
+                Assert.Equal("W|1|RV|025|000|", Command(ite));
+                ite.Configuration.PrintReport(new CAnsurReportClass(strFile));
+                Assert.Contains("Chamber | Right Ventricle", File.ReadAllText(strFile));
+            });
+            Assert.Empty(_lstMessages);
+        }
+
+        [Fact]
+        public void TheLimitViewGivesEveryStandardTheLimitsOfItsChannels()
+        {
+            Answering(() =>
+            {
+                foreach (int intTestID in new[] { 510, 520 })
+                {
+                    ITestElement ite = LifecycleTests.Create(_ipi, intTestID);
+                    string strAlpha = "IEC", strComplete = "IEC 60601-2-34";
+                    IStandard ist = ite.Limits.CreateStandard(ref strAlpha, ref strComplete);
+                    int intCount = ist.Limits.Count;
+                    ist.Limits.Remove(intCount);
+                    LimitGrid(ite);
+                    Assert.Equal(intCount, ist.Limits.Count);
+                }
+            });
+            Assert.Empty(_lstMessages);
+        }
+
+        [Fact]
         public void NibpPresetLocksThePressuresUntilCustomAndTheUnitReachesTheLimits()
         {
             Answering(() =>
