@@ -842,14 +842,22 @@ namespace AnsurProSimPlugIn
                                 object[] objPages = { 2 };
                                 this._tgTestGuide.axtwTestWiz.HighLightItem(ref objPages);
                                 this._tgTestGuide.EnableUpdateResult(false);
-                                this._ProSimvComm.ResourceCommand(this._iteCurrentElement.TestID, ((ConfigurationData)this._iteCurrentElement.Configuration).GenerateCommand());
+                                string strICCommand = this._ProSimvComm.ResourceCommand(this._iteCurrentElement.TestID, ((ConfigurationData)this._iteCurrentElement.Configuration).GenerateCommand());
                                 this._ProSimvComm.MeasurementNames = string.Empty;
                                 for (int intMeasCount = 1; intMeasCount <= this._iteCurrentElement.Result.MeasurementCount; intMeasCount++)
                                 {
                                     this._ProSimvComm.MeasurementNames = this._ProSimvComm.MeasurementNames + (string)this._iteCurrentElement.Result.get_Measurement(intMeasCount).Description + "|";
                                 }
                                 this._ProSimvComm.TestName = this._iteCurrentElement.Info.Name;
-                                this._ProSimvComm.DisplayTimer(((ConfigurationData)this._iteCurrentElement.Configuration).TestDuration());
+                                // The selected test runs on the instrument, which asks for the
+                                // readings as in a whole-group run.
+                                if (this._ProSimvComm.Connect(ref GlobalData.__strProSimProfile, ((ConfigurationData)this._iteCurrentElement.Configuration).IsProSim8()))
+                                {
+                                    this._ProSimvComm.IsAutoSequence = true;
+                                    this._ProSimvComm.RunTest(strICCommand, ((ConfigurationData)this._iteCurrentElement.Configuration).TestDuration(), false);
+                                    this._ProSimvComm.PutInLocal();
+                                    this._ProSimvComm.DisConnect();
+                                }
                                 // Results are stored only when the link flagged new data.
                                 // Otherwise the test keeps its previous values.
                                 if (this._ProSimvComm.IsDataUpdated == true)
@@ -1743,11 +1751,13 @@ namespace AnsurProSimPlugIn
                     }
                     return itc.get_item(intIndex);   
                 }
-                // Descent into the first nested group returns directly, so later siblings of that
-                // group are never numbered in this call.
+                // A nested group is numbered through before the search goes on with its later
+                // siblings.
                 if (itc.get_item(intIndex) is TestGroup)
                 {
-                    return this.GetElementName((ITestContainer)itc.get_item(intIndex), intEleCount, ref intStrtEleCount);   
+                    ITestElement iteFound = this.GetElementName((ITestContainer)itc.get_item(intIndex), intEleCount, ref intStrtEleCount);
+                    if (iteFound != null)
+                        return iteFound;
                 }
             }           
             return null;            
@@ -2181,8 +2191,8 @@ namespace AnsurProSimPlugIn
             catch (Exception ex)
             {
                 // Format errors from the number parsing above, caused by a partial or odd reply,
-                // are dropped silently so the next tick can retry. Only other errors reach the
-                // user.
+                // are dropped silently so the next tick can retry; a wireless poll they cut short
+                // is re-armed and its timer started again. Only other errors reach the user.
                 System.Diagnostics.Trace.WriteLine("My value is :: " + strValue);
                 if (ex.Message != "Input string was not in a correct format.")
                 {
@@ -2201,6 +2211,11 @@ namespace AnsurProSimPlugIn
                             this._tgTestGuide.SetTestGuideState(GlobalClasses.ETestState.etsIdle, false);
                             this._tgTestGuide.EnableNext(false);                   
                     }
+                }
+                else if (_flag && this._tmTimer != null)
+                {
+                    _flag = false;
+                    this._tmTimer.Start();
                 }
             }
         }

@@ -414,9 +414,11 @@ namespace AnsurProSimPlugIn.Tests
             using (GuideRun run = new GuideRun())
             {
                 ITestElement ite = Autosequence(Test(210, "HERA:55:65"), Test(220));
-                // Step selects the first test; each Start lets the operator read it, then selects the next.
+                // Step selects the first test; each Start runs it on the instrument and lets the operator
+                // read it, then selects the next.
                 run.Click(B.Step).Click(B.Start).Readings("60").Click(B.Start).Readings("70").Click(B.Next);
                 run.Perform(ite);
+                Assert.Equal(new[] { "IDENT", "REMOTE" }.Concat(_astrNSR60).Concat(new[] { "LOCAL", "REMOTE", "SQUARE=2.0", "ECGAMPL=1.00", "LOCAL" }), run.Commands);
                 ITestContainer itc = (ITestContainer)ite;
                 Assert.Equal(new[] { "60", "70" }, new[] { Value(itc.get_item(1)), Value(itc.get_item(2)) });
                 Assert.Equal(EResultStatus.ersPass, itc.get_item(1).Result.Status);
